@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+
+using UnityEngine;
+
+public class EmojiTemplate
+{
+    public string key;
+
+    public Vector3 pos;
+    public Vector3 scale;
+    public float play;
+    public float cd;
+    protected static Dictionary<string, EmojiTemplate> msData = new Dictionary<string, EmojiTemplate>();
+    protected static string sCSV = string.Empty;
+
+    protected static bool sInitialized = false;
+
+    public static void SetSerializeCsv(string csv)
+    {
+        sCSV = csv;
+        sInitialized = false;
+    }
+
+    protected static void Serialize()
+    {
+        if (sInitialized)
+        {
+            return;
+        }
+        sInitialized = true;
+
+        ConfigManager.Initialize();
+
+        msData.Clear();
+
+        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.None);
+        for (int i = 0; i < strLines.Length; ++i)
+        {
+            // %-%
+            // %^%
+            string[] strFields = strLines[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
+
+            EmojiTemplate sh = new EmojiTemplate();
+
+            sh.key = strFields[0];
+
+            string[] posStr0 = strFields[1].Split(',');
+            sh.pos = new Vector3(float.Parse(posStr0[0]), float.Parse(posStr0[1]), float.Parse(posStr0[2]));
+            string[] scaleStr0 = strFields[2].Split(',');
+            sh.scale = new Vector3(float.Parse(scaleStr0[0]), float.Parse(scaleStr0[1]), float.Parse(scaleStr0[2]));
+            float.TryParse(strFields[3], out sh.play);
+            float.TryParse(strFields[4], out sh.cd);
+
+            msData.Add(sh.key, sh);
+        }
+    }
+
+    public static List<EmojiTemplate> Lis(params object[] keys)
+    {
+        Serialize();
+
+        string strKey = string.Empty;
+        foreach (object key in keys)
+        {
+            strKey = strKey + key.ToString() + ":";
+        }
+
+        List<EmojiTemplate> result = new List<EmojiTemplate>();
+        foreach (KeyValuePair<string, EmojiTemplate> ele in msData)
+        {
+            if ((ele.Key.ToString() + ":").StartsWith(strKey))
+            {
+                result.Add(ele.Value);
+            }
+        }
+
+        return result;
+    }
+
+    public static Dictionary<string, EmojiTemplate> Dic()
+    {
+        Serialize();
+
+        return msData;
+    }
+
+    public static EmojiTemplate Tem(params object[] keys)
+    {
+        Serialize();
+
+        string strKey = keys[0].ToString();
+
+        if (keys.Length > 1)
+        {
+            for (int i = 1; i < keys.Length; ++i)
+            {
+                strKey = strKey + ":" + keys[i].ToString();
+            }
+        }
+
+        EmojiTemplate result;
+        if (msData.TryGetValue(strKey.ToString(), out result))
+        {
+            return result;
+        }
+
+        return null;
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+
+
+public class LevelInfoHelper : Helpers
+{
+
+    public static string GetBoxTag(LevelInfoTemplate t)
+    {
+        string[] tValues = t.Box.Split(new char[] { ',' });
+        if (tValues[0] == "100")
+        {
+            return tValues[1];
+        }
+        return string.Empty;
+    }
+
+	public static bool GetBoxTag(LevelInfoTemplate p,LevelInfoTemplate c,ref float curRatio,ref float nextRatio,ref string boxTag)
+	{
+        if(p != null)
+        {
+            string[] tValues = p.Box.Split(new char[] { ',' });
+            curRatio = float.Parse(tValues[0]);
+            curRatio = curRatio>=100f?0f:curRatio;
+        }
+        else
+        {
+            curRatio = 0;
+        }
+		
+		string[] tValuesNext = c.Box.Split(new char[] { ',' });
+		nextRatio = float.Parse(tValuesNext[0]);
+		boxTag = tValuesNext[1];
+		return nextRatio >= 100;
+	}
+
+    public static bool IsBonus(LevelInfoTemplate t)
+    {
+        if (t.LevelType == "2")
+        {
+            return true;
+        }
+        return false;
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+
+public class MessageTemplate
+{
+	public string key;
+	public StringTemplate text;
+	public List<StringTemplate> textList = new List<StringTemplate>();
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv; 
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (MessageTemplate.sInitialized)
+		{
+			return;
+		}
+		MessageTemplate.sInitialized = true;
+		ConfigManager.Initialize();
+		MessageTemplate.msData.Clear();
+		string[] array = MessageTemplate.sCSV.Split(new string[]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		for (int i = 0; i < array.Length; i++)
+		{
+			string[] array2 = array[i].Split(new string[]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			MessageTemplate messageTemplate = new MessageTemplate();
+			messageTemplate.key = array2[0];
+			string[] array3 = array2[1].Split(new char[]
+			{
+				','
+			});
+			for (int j = 0; j < array3.Length; j++)
+			{
+				if (array3[j] != string.Empty)
+				{
+					messageTemplate.textList.Add(StringTemplate.Tem(new object[]
+					{
+						array3[j]
+					}));
+				}
+			}
+			if (messageTemplate.textList.Count > 0)
+			{
+				messageTemplate.text = messageTemplate.textList[0];
+			}
+			MessageTemplate.msData.Add(messageTemplate.key, messageTemplate);
+		}
+	}
+
+	public static List<MessageTemplate> Lis(params object[] keys)
+	{
+		MessageTemplate.Serialize();
+		string text = string.Empty;
+		foreach (object arg in keys)
+		{
+			text = text + arg.ToString() + ":";
+		}
+		List<MessageTemplate> list = new List<MessageTemplate>();
+		foreach (KeyValuePair<string, MessageTemplate> keyValuePair in MessageTemplate.msData)
+		{
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(keyValuePair.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, MessageTemplate> Dic()
+	{
+		MessageTemplate.Serialize();
+		return MessageTemplate.msData;
+	}
+
+	public static MessageTemplate Tem(params object[] keys)
+	{
+		MessageTemplate.Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		MessageTemplate result;
+		if (MessageTemplate.msData.TryGetValue(text.ToString(), out result))
+		{
+			return result;
+		}
+		return null;
+	}
+
+	protected static Dictionary<string, MessageTemplate> msData = new Dictionary<string, MessageTemplate>();
+
+	protected static string sCSV = string.Empty;
+
+	protected static bool sInitialized = false;
+}

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+
+public class SigninTemplate
+{
+	public string key;
+	public string icon;
+	public WeaponTemplate weaponReward;
+	public CarTemplate carReward;
+	public int coinRewardCount;
+	public int gemRewardCount;
+	public float iconScale;
+	public float yOffset;
+	public List<WeaponTemplate> weaponRewardList = new List<WeaponTemplate>();
+	public List<CarTemplate> carRewardList = new List<CarTemplate>();
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv; 
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (SigninTemplate.sInitialized)
+		{
+			return;
+		}
+		SigninTemplate.sInitialized = true;
+		ConfigManager.Initialize();
+		SigninTemplate.msData.Clear();
+		string[] array = SigninTemplate.sCSV.Split(new string[]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		for (int i = 0; i < array.Length; i++)
+		{
+			string[] array2 = array[i].Split(new string[]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			SigninTemplate signinTemplate = new SigninTemplate();
+			signinTemplate.key = array2[0];
+			signinTemplate.icon = array2[1];
+			string[] array3 = array2[2].Split(new char[]
+			{
+				','
+			});
+			for (int j = 0; j < array3.Length; j++)
+			{
+				if (array3[j] != string.Empty)
+				{
+					signinTemplate.weaponRewardList.Add(WeaponTemplate.Tem(new object[]
+					{
+						array3[j]
+					}));
+				}
+			}
+			if (signinTemplate.weaponRewardList.Count > 0)
+			{
+				signinTemplate.weaponReward = signinTemplate.weaponRewardList[0];
+			}
+			string[] array4 = array2[3].Split(new char[]
+			{
+				','
+			});
+			for (int k = 0; k < array4.Length; k++)
+			{
+				if (array4[k] != string.Empty)
+				{
+					signinTemplate.carRewardList.Add(CarTemplate.Tem(new object[]
+					{
+						array4[k]
+					}));
+				}
+			}
+			if (signinTemplate.carRewardList.Count > 0)
+			{
+				signinTemplate.carReward = signinTemplate.carRewardList[0];
+			}
+			int.TryParse(array2[4], out signinTemplate.coinRewardCount);
+			int.TryParse(array2[5], out signinTemplate.gemRewardCount);
+			float.TryParse(array2[6], out signinTemplate.iconScale);
+			float.TryParse(array2[7], out signinTemplate.yOffset);
+			SigninTemplate.msData.Add(signinTemplate.key, signinTemplate);
+		}
+	}
+
+	public static List<SigninTemplate> Lis(params object[] keys)
+	{
+		SigninTemplate.Serialize();
+		string text = string.Empty;
+		foreach (object arg in keys)
+		{
+			text = text + arg.ToString() + ":";
+		}
+		List<SigninTemplate> list = new List<SigninTemplate>();
+		foreach (KeyValuePair<string, SigninTemplate> keyValuePair in SigninTemplate.msData)
+		{
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(keyValuePair.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, SigninTemplate> Dic()
+	{
+		SigninTemplate.Serialize();
+		return SigninTemplate.msData;
+	}
+
+	public static SigninTemplate Tem(params object[] keys)
+	{
+		SigninTemplate.Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		SigninTemplate result;
+		if (SigninTemplate.msData.TryGetValue(text.ToString(), out result))
+		{
+			return result;
+		}
+		return null;
+	}
+
+	protected static Dictionary<string, SigninTemplate> msData = new Dictionary<string, SigninTemplate>();
+
+	protected static string sCSV = string.Empty;
+
+	protected static bool sInitialized = false;
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+
+public class SoundTemplate
+{
+	public string key;
+	public string ClipPath;
+	public float Delay;
+	public float volume;
+	public bool IsLoop;
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv; 
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (SoundTemplate.sInitialized)
+		{
+			return;
+		}
+		SoundTemplate.sInitialized = true;
+		ConfigManager.Initialize();
+		SoundTemplate.msData.Clear();
+		string[] array = SoundTemplate.sCSV.Split(new string[]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		for (int i = 0; i < array.Length; i++)
+		{
+			string[] array2 = array[i].Split(new string[]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			SoundTemplate soundTemplate = new SoundTemplate();
+			soundTemplate.key = array2[0];
+			soundTemplate.ClipPath = array2[1];
+			float.TryParse(array2[2], out soundTemplate.Delay);
+			float.TryParse(array2[3], out soundTemplate.volume);
+			bool.TryParse(array2[4], out soundTemplate.IsLoop);
+			SoundTemplate.msData.Add(soundTemplate.key, soundTemplate);
+		}
+	}
+
+	public static List<SoundTemplate> Lis(params object[] keys)
+	{
+		SoundTemplate.Serialize();
+		string text = string.Empty;
+		foreach (object arg in keys)
+		{
+			text = text + arg.ToString() + ":";
+		}
+		List<SoundTemplate> list = new List<SoundTemplate>();
+		foreach (KeyValuePair<string, SoundTemplate> keyValuePair in SoundTemplate.msData)
+		{
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(keyValuePair.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, SoundTemplate> Dic()
+	{
+		SoundTemplate.Serialize();
+		return SoundTemplate.msData;
+	}
+
+	public static SoundTemplate Tem(params object[] keys)
+	{
+		SoundTemplate.Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		SoundTemplate result;
+		if (SoundTemplate.msData.TryGetValue(text.ToString(), out result))
+		{
+			return result;
+		}
+		return null;
+	}
+
+	protected static Dictionary<string, SoundTemplate> msData = new Dictionary<string, SoundTemplate>();
+
+	protected static string sCSV = string.Empty;
+
+	protected static bool sInitialized = false;
+}

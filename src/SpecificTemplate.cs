@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SpecificTemplate
+{
+	public string key;
+	public Vector3 pos;
+	public Vector3 scale;
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv; 
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (SpecificTemplate.sInitialized)
+		{
+			return;
+		}
+		SpecificTemplate.sInitialized = true;
+		ConfigManager.Initialize();
+		SpecificTemplate.msData.Clear();
+		string[] array = SpecificTemplate.sCSV.Split(new string[]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		for (int i = 0; i < array.Length; i++)
+		{
+			string[] array2 = array[i].Split(new string[]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			SpecificTemplate specificTemplate = new SpecificTemplate();
+			specificTemplate.key = array2[0];
+			string[] array3 = array2[1].Split(new char[]
+			{
+				','
+			});
+			specificTemplate.pos = new Vector3(float.Parse(array3[0]), float.Parse(array3[1]), float.Parse(array3[2]));
+			array3 = array2[2].Split(new char[]
+			{
+				','
+			});
+			specificTemplate.scale = new Vector3(float.Parse(array3[0]), float.Parse(array3[1]), float.Parse(array3[2]));
+			SpecificTemplate.msData.Add(specificTemplate.key, specificTemplate);
+		}
+	}
+
+	public static List<SpecificTemplate> Lis(params object[] keys)
+	{
+		SpecificTemplate.Serialize();
+		string text = string.Empty;
+		foreach (object arg in keys)
+		{
+			text = text + arg.ToString() + ":";
+		}
+		List<SpecificTemplate> list = new List<SpecificTemplate>();
+		foreach (KeyValuePair<string, SpecificTemplate> keyValuePair in SpecificTemplate.msData)
+		{
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(keyValuePair.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, SpecificTemplate> Dic()
+	{
+		SpecificTemplate.Serialize();
+		return SpecificTemplate.msData;
+	}
+
+	public static SpecificTemplate Tem(params object[] keys)
+	{
+		SpecificTemplate.Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		SpecificTemplate result;
+		if (SpecificTemplate.msData.TryGetValue(text.ToString(), out result))
+		{
+			return result;
+		}
+		return null;
+	}
+
+	protected static Dictionary<string, SpecificTemplate> msData = new Dictionary<string, SpecificTemplate>();
+
+	protected static string sCSV = string.Empty;
+
+	protected static bool sInitialized = false;
+}

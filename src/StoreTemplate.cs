@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+
+public class StoreTemplate
+{
+	public string key;
+	public int Slot;
+	public int Index;
+	public WeaponTemplate Weapon;
+	public List<WeaponTemplate> WeaponList = new List<WeaponTemplate>();
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv; 
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (StoreTemplate.sInitialized)
+		{
+			return;
+		}
+		StoreTemplate.sInitialized = true;
+		ConfigManager.Initialize();
+		StoreTemplate.msData.Clear();
+		string[] array = StoreTemplate.sCSV.Split(new string[]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		for (int i = 0; i < array.Length; i++)
+		{
+			string[] array2 = array[i].Split(new string[]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			StoreTemplate storeTemplate = new StoreTemplate();
+			storeTemplate.key = array2[0];
+			int.TryParse(array2[1], out storeTemplate.Slot);
+			int.TryParse(array2[2], out storeTemplate.Index);
+			string[] array3 = array2[3].Split(new char[]
+			{
+				','
+			});
+			for (int j = 0; j < array3.Length; j++)
+			{
+				if (array3[j] != string.Empty)
+				{
+					storeTemplate.WeaponList.Add(WeaponTemplate.Tem(new object[]
+					{
+						array3[j]
+					}));
+				}
+			}
+			if (storeTemplate.WeaponList.Count > 0)
+			{
+				storeTemplate.Weapon = storeTemplate.WeaponList[0];
+			}
+			StoreTemplate.msData.Add(storeTemplate.key, storeTemplate);
+		}
+	}
+
+	public static List<StoreTemplate> Lis(params object[] keys)
+	{
+		StoreTemplate.Serialize();
+		string text = string.Empty;
+		foreach (object arg in keys)
+		{
+			text = text + arg.ToString() + ":";
+		}
+		List<StoreTemplate> list = new List<StoreTemplate>();
+		foreach (KeyValuePair<string, StoreTemplate> keyValuePair in StoreTemplate.msData)
+		{
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(keyValuePair.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, StoreTemplate> Dic()
+	{
+		StoreTemplate.Serialize();
+		return StoreTemplate.msData;
+	}
+
+	public static StoreTemplate Tem(params object[] keys)
+	{
+		StoreTemplate.Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		StoreTemplate result;
+		if (StoreTemplate.msData.TryGetValue(text.ToString(), out result))
+		{
+			return result;
+		}
+		return null;
+	}
+
+	protected static Dictionary<string, StoreTemplate> msData = new Dictionary<string, StoreTemplate>();
+
+	protected static string sCSV = string.Empty;
+
+	protected static bool sInitialized = false;
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+
+public class StringTemplate
+{
+	public string key;
+	public string text;
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv; 
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (StringTemplate.sInitialized)
+		{
+			return;
+		}
+		StringTemplate.sInitialized = true;
+		ConfigManager.Initialize();
+		StringTemplate.msData.Clear();
+		string[] array = StringTemplate.sCSV.Split(new string[]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		for (int i = 0; i < array.Length; i++)
+		{
+			string[] array2 = array[i].Split(new string[]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			StringTemplate stringTemplate = new StringTemplate();
+			stringTemplate.key = array2[0];
+			stringTemplate.text = array2[1];
+			StringTemplate.msData.Add(stringTemplate.key, stringTemplate);
+		}
+	}
+
+	public static List<StringTemplate> Lis(params object[] keys)
+	{
+		StringTemplate.Serialize();
+		string text = string.Empty;
+		foreach (object arg in keys)
+		{
+			text = text + arg.ToString() + ":";
+		}
+		List<StringTemplate> list = new List<StringTemplate>();
+		foreach (KeyValuePair<string, StringTemplate> keyValuePair in StringTemplate.msData)
+		{
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(keyValuePair.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, StringTemplate> Dic()
+	{
+		StringTemplate.Serialize();
+		return StringTemplate.msData;
+	}
+
+	public static StringTemplate Tem(params object[] keys)
+	{
+		StringTemplate.Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		StringTemplate result;
+		if (StringTemplate.msData.TryGetValue(text.ToString(), out result))
+		{
+			return result;
+		}
+		return null;
+	}
+
+	protected static Dictionary<string, StringTemplate> msData = new Dictionary<string, StringTemplate>();
+
+	protected static string sCSV = string.Empty;
+
+	protected static bool sInitialized = false;
+}

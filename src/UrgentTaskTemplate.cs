@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+
+public class UrgentTaskTemplate
+{
+	public string key;
+	public string icon;
+	public string description;
+	public int gemRewardCount;
+	public UrgentTaskType type;
+	public int value;
+
+	public static void SetSerializeCsv(string csv)
+	{
+		sCSV = csv; 
+		sInitialized = false;
+	}
+
+	protected static void Serialize()
+	{
+		if (UrgentTaskTemplate.sInitialized)
+		{
+			return;
+		}
+		UrgentTaskTemplate.sInitialized = true;
+		ConfigManager.Initialize();
+		UrgentTaskTemplate.msData.Clear();
+		string[] array = UrgentTaskTemplate.sCSV.Split(new string[]
+		{
+			"%-%\n"
+		}, StringSplitOptions.None);
+		for (int i = 0; i < array.Length; i++)
+		{
+			string[] array2 = array[i].Split(new string[]
+			{
+				"%^%"
+			}, StringSplitOptions.None);
+			UrgentTaskTemplate urgentTaskTemplate = new UrgentTaskTemplate();
+			urgentTaskTemplate.key = array2[0];
+			urgentTaskTemplate.icon = array2[1];
+			urgentTaskTemplate.description = array2[2];
+			int.TryParse(array2[3], out urgentTaskTemplate.gemRewardCount);
+			try
+			{
+				urgentTaskTemplate.type = (UrgentTaskType)Enum.Parse(typeof(UrgentTaskType), array2[4]);
+			}
+			catch
+			{
+				urgentTaskTemplate.type = UrgentTaskType.None;
+			}
+			int.TryParse(array2[5], out urgentTaskTemplate.value);
+			UrgentTaskTemplate.msData.Add(urgentTaskTemplate.key, urgentTaskTemplate);
+		}
+	}
+
+	public static List<UrgentTaskTemplate> Lis(params object[] keys)
+	{
+		UrgentTaskTemplate.Serialize();
+		string text = string.Empty;
+		foreach (object arg in keys)
+		{
+			text = text + arg.ToString() + ":";
+		}
+		List<UrgentTaskTemplate> list = new List<UrgentTaskTemplate>();
+		foreach (KeyValuePair<string, UrgentTaskTemplate> keyValuePair in UrgentTaskTemplate.msData)
+		{
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			{
+				list.Add(keyValuePair.Value);
+			}
+		}
+		return list;
+	}
+
+	public static Dictionary<string, UrgentTaskTemplate> Dic()
+	{
+		UrgentTaskTemplate.Serialize();
+		return UrgentTaskTemplate.msData;
+	}
+
+	public static UrgentTaskTemplate Tem(params object[] keys)
+	{
+		UrgentTaskTemplate.Serialize();
+		string text = keys[0].ToString();
+		if (keys.Length > 1)
+		{
+			for (int i = 1; i < keys.Length; i++)
+			{
+				text = text + ":" + keys[i].ToString();
+			}
+		}
+		UrgentTaskTemplate result;
+		if (UrgentTaskTemplate.msData.TryGetValue(text.ToString(), out result))
+		{
+			return result;
+		}
+		return null;
+	}
+
+	protected static Dictionary<string, UrgentTaskTemplate> msData = new Dictionary<string, UrgentTaskTemplate>();
+
+	protected static string sCSV = string.Empty;
+
+	protected static bool sInitialized = false;
+}

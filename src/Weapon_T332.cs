@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+
+public class Weapon_T332 : MonoBehaviour
+{
+    public bool Open;
+    public float CD = 999f;
+    public Car BeAttackedCar;
+    float mUpdateTime = 0.0f;
+    public float AP;
+    float AddtionTime;
+
+    public AttackDelegate AttackOnAnimation;
+
+    public delegate void AttackDelegate(System.Action callback);
+    WeaponHelper mWeaponHelper;
+    private List<GameObject> ignoreObjects = new List<GameObject>();
+
+    public void AddIgnoreObject(GameObject obj, WeaponHelper wh)
+    {
+        mWeaponHelper = wh;
+        ignoreObjects.Add(obj);
+    }
+    public void SetAddtionTime(float t)
+    {
+        AddtionTime = t;
+        mUpdateTime = t;
+    }
+
+    void LateUpdate()
+    {
+        if (BeAttackedCar)
+        {
+            mUpdateTime += Time.deltaTime;
+            if (mUpdateTime > CD)
+            {
+                mUpdateTime -= CD;
+                this.AttackOnAnimation(delegate ()
+                {
+                    BeAttackedCar.BeAttacked(AP, mWeaponHelper, Vector3.zero, string.Empty, true);
+                    if (BeAttackedCar.die)
+                    {
+                        BeAttackedCar = null;
+                    }
+                });
+            }
+        }
+    }
+}
