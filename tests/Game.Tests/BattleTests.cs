@@ -232,6 +232,45 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void TheTrapHurtsACarThatDrivesIntoItNotOneWhoseWeaponZoneAloneTouchesIt()
+    {
+        TutorialsDone();
+        StartLevel(1, "0_3_0"); // side hammers: the left one's zone reaches 3 m to the left of the car
+        MapElementTrap trap = Engine.ActiveComponents<MapElementTrap>().Single();
+        Press();
+        List<float> changes = new List<float>();
+        float hp = Host.HP;
+        RunUntil(() => HostZ > 300f, 30f, () =>
+        {
+            SteerTo(3f); // the body passes 1 m right of the trap (x -1 to 1), the left zone over it
+            changes.Add(Host.HP - hp);
+            hp = Host.HP;
+        });
+        Assert.Equal(1, trap.EffectTimes);
+        Assert.DoesNotContain(changes, c => Mathf.Approximately(c, -trap.AP));
+    }
+
+    [Fact]
+    public void AKnockedAICarStopsAtTheWallAndOnePutBackAboveTheRoadLandsOnIt()
+    {
+        TutorialsDone();
+        StartLevel(1, "0_0_0");
+        Press();
+        Engine.RunSeconds(3f);
+        Car ai = NearestAI();
+        ai.Hit(true); // the side hammer's knock: 15 m/s towards the left wall
+        float x = 0f;
+        RunUntil(() => false, 1f, () => x = Mathf.Min(x, ai.transform.position.x));
+        Assert.InRange(x, -5.15f, -4.8f); // the body (1.8 m wide) stopped at the wall, x -6
+        Assert.InRange(ai.transform.position.y, -0.01f, 0.01f);
+
+        World.ResetAIPos((CarAI)ai); // from behind, 1 m up, on a jump board
+        Assert.InRange(ai.transform.position.y, 0.9f, 1.1f);
+        Engine.RunSeconds(1f);
+        Assert.InRange(ai.transform.position.y, -0.01f, 0.01f);
+    }
+
+    [Fact]
     public void ReachingTheTerminalPaysTheFinishCashAndNextLoadsLevel2()
     {
         TutorialsDone();
@@ -267,7 +306,7 @@ public class BattleTests : GameTest
         Tap("ContinueBtn");
         Engine.RunSeconds(1f);
         Assert.True(Host != wreck);
-        Assert.Equal(wreck.DiePosition, Host.transform.position);
+        Assert.True(wreck.DiePosition == Host.transform.position);
         Assert.Equal(Host.TotalHP, Host.HP);
         Press();
         Engine.RunSeconds(1f);
@@ -282,7 +321,7 @@ public class BattleTests : GameTest
         Engine.RunSeconds(3f);
         Assert.True(Game.GetGameScene() != scene);
         Assert.Equal(2, PlayerPrefs.GetInt("LevelIndex", 1));
-        Assert.Equal(Vector3.zero, Host.transform.position);
+        Assert.True(Vector3.zero == Host.transform.position);
         Assert.False(Game.IsDie);
         Assert.Equal(0, Game.mRebornCount);
     }

@@ -123,10 +123,11 @@ namespace UnityEngine
         }
 
         // True when the boxes overlap by more than a hair. normal points from b towards a along the face axis of least
-        // penetration; point is a point in the overlap.
-        internal static bool Overlap(PhysicsBox a, PhysicsBox b, out Vector3 normal, out Vector3 point)
+        // penetration, depth that penetration; point is a point in the overlap.
+        internal static bool Overlap(PhysicsBox a, PhysicsBox b, out Vector3 normal, out Vector3 point, out float depth)
         {
             normal = Vector3.up;
+            depth = 0f;
             point = a.Center;
             Span<Vector3> axes = stackalloc Vector3[15];
             int n = CandidateAxes(a, b, axes);
@@ -147,6 +148,7 @@ namespace UnityEngine
                     normal = dist > 0f ? -l : l;
                 }
             }
+            depth = best;
             Vector3 pa = a.ClosestPoint(b.Center);
             Vector3 pb = b.ClosestPoint(a.Center);
             point = (pa + pb) * 0.5f;

@@ -1,8 +1,12 @@
 // Stand-in for UnityEngine's physics scene (not Unity's code): after the FixedUpdate scripts of each fixed step the
-// wheels push their bodies, the bodies move, and the overlapping collider boxes get their messages:
+// wheels push their bodies, the bodies move (falling when they use gravity), the wheels hold their bodies on the
+// ground, and the overlapping collider boxes get their messages:
 // OnTriggerEnter/Stay/Exit(Collider) when either side is a trigger (one side needs a rigidbody),
 // OnCollisionEnter(Collision) otherwise (one side needs a non-kinematic rigidbody). Colliders moving with the same
-// rigidbody never meet. Messages go to the collider's object and, when it differs, to its rigidbody's object.
+// rigidbody never meet, nor do colliders on two layers that the project's layer-collision table
+// (Resources/LayerCollisionMatrix.txt) keeps apart. A non-kinematic body's collider that meets a non-trigger collider
+// with no rigidbody is pushed back out of it and loses its velocity into it (the pair still gets its message).
+// Messages go to the collider's object and, when it differs, to its rigidbody's object.
 // A pair that ends because a collider was destroyed or disabled ends without a message, as in the engine.
 using System;
 using System.Collections.Generic;
@@ -70,6 +74,10 @@ namespace UnityEngine
         private static List<Entry> sGroundEntries;   // the colliders of the wheel pass, gathered once per step
         private static Dictionary<PairKey, Pair> sPairs = new Dictionary<PairKey, Pair>();
         private static List<Pair> sPairOrder = new List<Pair>();
+        private static int[] sIgnoredLayers;   // per layer, the mask of the layers it does not meet; read on first use
+
+        // How deep a body is left in a collider it is pushed out of, so that the contact goes on (Unity's contact offset).
+        private const float ContactOffset = 0.01f;
 
         [ModuleInitializer]
         internal static void Register()
@@ -119,6 +127,30 @@ namespace UnityEngine
             sBodies = new List<Rigidbody>();
             sPairs = new Dictionary<PairKey, Pair>();
             sPairOrder = new List<Pair>();
+            sIgnoredLayers = null;
+        }
+
+        // The layer-collision table: each line "LayerA | LayerB" names two layers whose colliders never meet.
+        private static bool Meets(Collider a, Collider b)
+        {
+            if (sIgnoredLayers == null)
+            {
+                sIgnoredLayers = new int[32];
+                foreach (string line in Resources.Load<TextAsset>("LayerCollisionMatrix").text.Split('\n'))
+                {
+                    string[] names = line.StartsWith("#") ? new string[0] : line.Split('|');
+                    int la = names.Length == 2 ? LayerMask.NameToLayer(names[0].Trim()) : -1;
+                    int lb = names.Length == 2 ? LayerMask.NameToLayer(names[1].Trim()) : -1;
+                    if (la >= 0 && lb >= 0)
+                    {
+                        sIgnoredLayers[la] |= 1 << lb;
+                        sIgnoredLayers[lb] |= 1 << la;
+                    }
+                }
+            }
+            int layerA = a.go.layer;
+            int layerB = b.go.layer;
+            return layerA < 0 || layerA > 31 || layerB < 0 || layerB > 31 || (sIgnoredLayers[layerA] & (1 << layerB)) == 0;
         }
 
         internal static void Simulate(float dt)
@@ -127,7 +159,9 @@ namespace UnityEngine
             {
                 return;
             }
-            StepWheels(dt);
+            List<WheelCollider> wheels = new List<WheelCollider>();
+            List<Rigidbody> bodies = new List<Rigidbody>();
+            StepWheels(dt, wheels, bodies);
             foreach (Rigidbody body in sBodies.ToArray())
             {
                 if (IsLive(body))
@@ -135,12 +169,12 @@ namespace UnityEngine
                     body.Integrate(dt);
                 }
             }
+            HoldOnWheels(wheels, bodies);
             Contacts();
         }
 
-        private static void StepWheels(float dt)
+        private static void StepWheels(float dt, List<WheelCollider> wheels, List<Rigidbody> bodies)
         {
-            List<WheelCollider> wheels = new List<WheelCollider>();
             foreach (Collider c in sColliders)
             {
                 if (c is WheelCollider w && IsLive(w))
@@ -152,7 +186,6 @@ namespace UnityEngine
             {
                 return;
             }
-            List<Rigidbody> bodies = new List<Rigidbody>(wheels.Count);
             Dictionary<Rigidbody, int> counts = new Dictionary<Rigidbody, int>(RefComparer<Rigidbody>.Instance);
             foreach (WheelCollider w in wheels)
             {
@@ -183,6 +216,51 @@ namespace UnityEngine
             finally
             {
                 sGroundEntries = null;
+            }
+        }
+
+        // A body whose wheels sank below the ground they found is lifted back onto it and stops falling.
+        private static void HoldOnWheels(List<WheelCollider> wheels, List<Rigidbody> bodies)
+        {
+            Dictionary<Rigidbody, float> lifts = new Dictionary<Rigidbody, float>(RefComparer<Rigidbody>.Instance);
+            for (int i = 0; i < bodies.Count; i++)
+            {
+                Rigidbody body = bodies[i];
+                float sink = IsDynamic(body) && IsLive(body) ? wheels[i].Sink() : 0f;
+                if (sink > 0f && (!lifts.TryGetValue(body, out float lift) || sink > lift))
+                {
+                    lifts[body] = sink;
+                }
+            }
+            foreach (KeyValuePair<Rigidbody, float> kv in lifts)
+            {
+                Transform t = kv.Key.transform;
+                t.position = t.position + Vector3.up * kv.Value;
+                Vector3 v = kv.Key.velocity;
+                if (v.y < 0f)
+                {
+                    v.y = 0f;
+                    kv.Key.velocity = v;
+                }
+            }
+        }
+
+        // A body's collider pushed back out of a collider with no rigidbody, leaving the contact offset; the body
+        // loses its velocity into it.
+        private static void PushOut(Collider mover, Rigidbody body, PhysicsBox fixedBox)
+        {
+            if (!mover.TryGetWorldBox(out PhysicsBox box) || !PhysicsBox.Overlap(box, fixedBox, out Vector3 normal, out _, out float depth)
+                || depth <= ContactOffset)
+            {
+                return;
+            }
+            Transform t = body.transform;
+            t.position = t.position + normal * (depth - ContactOffset);
+            Vector3 v = body.velocity;
+            float into = Vector3.Dot(v, normal);
+            if (into < 0f)
+            {
+                body.velocity = v - normal * into;
             }
         }
 
@@ -257,7 +335,7 @@ namespace UnityEngine
                     {
                         continue;   // met already from b's side
                     }
-                    if (ReferenceEquals(a.Body, b.Body))
+                    if (ReferenceEquals(a.Body, b.Body) || !Meets(a.Collider, b.Collider))
                     {
                         continue;
                     }
@@ -270,9 +348,13 @@ namespace UnityEngine
                     {
                         continue;
                     }
-                    if (!PhysicsBox.Overlap(a.Box, b.Box, out Vector3 normal, out Vector3 point))
+                    if (!PhysicsBox.Overlap(a.Box, b.Box, out Vector3 normal, out Vector3 point, out _))
                     {
                         continue;
+                    }
+                    if (!trigger && b.Body == null && IsDynamic(a.Body))
+                    {
+                        PushOut(a.Collider, a.Body, b.Box);
                     }
                     current.Add(new Pair { A = a.Collider, B = b.Collider, Trigger = trigger, Normal = normal, Point = point });
                 }

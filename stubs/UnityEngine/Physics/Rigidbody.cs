@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine's Rigidbody (not Unity's code): a body whose velocity, forces and torques move its
-// transform each fixed step. No gravity and no collision response; the inertia is taken as the mass (a unit
+// Stand-in for UnityEngine's Rigidbody (not Unity's code): a body whose velocity, forces, torques and gravity move its
+// transform each fixed step (PhysicsWorld pushes it out of fixed colliders); the inertia is taken as the mass (a unit
 // radius of gyration), the centre of mass as the object's position.
 using System;
 
@@ -9,6 +9,7 @@ namespace UnityEngine
     {
         internal const float AngularDrag = 0.05f;
         internal const float MaxAngularVelocity = 7f;
+        internal const float Gravity = 9.81f;
 
         private const RigidbodyConstraints FreezePositionY = (RigidbodyConstraints)4;
         private const RigidbodyConstraints FreezeRotationX = (RigidbodyConstraints)16;
@@ -68,7 +69,6 @@ namespace UnityEngine
             set => mIsKinematic = value;
         }
 
-        // Kept, but no gravity is simulated.
         public bool useGravity
         {
             get => mUseGravity;
@@ -124,7 +124,7 @@ namespace UnityEngine
             mPendingVelocity += dv;
         }
 
-        // One fixed step: pending changes, drag, constraints, then the transform moves.
+        // One fixed step: pending changes, gravity, drag, constraints, then the transform moves.
         internal void Integrate(float dt)
         {
             if (mIsKinematic)
@@ -138,6 +138,10 @@ namespace UnityEngine
             mPendingVelocity = Vector3.zero;
             mPendingAngularVelocity = Vector3.zero;
 
+            if (mUseGravity)
+            {
+                v.y -= Gravity * dt;
+            }
             v *= Math.Max(0f, 1f - mDrag * dt);
             w *= Math.Max(0f, 1f - AngularDrag * dt);
             if (w.magnitude > MaxAngularVelocity)

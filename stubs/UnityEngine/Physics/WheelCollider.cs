@@ -1,8 +1,9 @@
 // Stand-in for UnityEngine's WheelCollider and WheelHit (not Unity's code): a plain wheel. Each fixed step it looks
 // for ground straight below it (a ray against the other non-trigger colliders), reports rpm from its body's speed
 // along the wheel's forward, and, on the ground, pushes its body along that forward by
-// (motorTorque - brakeTorque * sign(speed)) / radius, held to the grip of its share of the body's weight.
-// No suspension and no sideways friction.
+// (motorTorque - brakeTorque * sign(speed)) / radius, held to the grip of its share of the body's weight. After the
+// body moved, a wheel whose bottom sank below that ground holds the body up on it (a stiff suspension).
+// No sideways friction.
 using System;
 
 namespace UnityEngine
@@ -23,7 +24,6 @@ namespace UnityEngine
     {
         // How far below the wheel it still finds ground (Unity's suspension travel; a prefab may set it).
         public float suspensionDistance = 0.3f;
-        internal const float Gravity = 9.81f;
 
         private Vector3 mCenter = Vector3.zero;
         private float mRadius = 0.5f;
@@ -32,6 +32,7 @@ namespace UnityEngine
         private float mRpm;
         private bool mGrounded;
         private Collider mGround;
+        private float mGroundY;
         private JointSpring mSuspensionSpring = new JointSpring { spring = 35000f, damper = 4500f };
         private WheelFrictionCurve mForwardFriction;
 
@@ -110,7 +111,8 @@ namespace UnityEngine
             // Ground: from the top of the wheel straight down past its bottom and the suspension travel.
             Vector3 origin = centre + up * r;
             float reach = 2f * r + suspensionDistance * scale;
-            mGround = PhysicsWorld.GroundProbe(origin, -up, reach, body, out _);
+            mGround = PhysicsWorld.GroundProbe(origin, -up, reach, body, out Vector3 groundPoint);
+            mGroundY = groundPoint.y;
             mGrounded = mGround != null;
 
             float speed = body != null ? Vector3.Dot(body.velocity, forward) : 0f;
@@ -125,7 +127,7 @@ namespace UnityEngine
 
             float force = mMotorTorque / r;
             float brake = Math.Abs(mBrakeTorque) / r;
-            float grip = body.mass * Gravity / Math.Max(wheelsOnBody, 1);
+            float grip = body.mass * Rigidbody.Gravity / Math.Max(wheelsOnBody, 1);
             force = Math.Max(-grip, Math.Min(grip, force));
             float dv = force / body.mass * dt;
             // Braking acts against the motion and stops it, never reverses it.
@@ -140,6 +142,20 @@ namespace UnityEngine
             {
                 body.AddVelocityChange(forward * dv);
             }
+        }
+
+        // How far the wheel's bottom is below the ground it found this step (after its body moved); 0 off the ground.
+        internal float Sink()
+        {
+            if (!mGrounded || !enabled)
+            {
+                return 0f;
+            }
+            Matrix4x4 m = transform.localToWorldMatrix;
+            Vector3 upRaw = m.MultiplyVector(Vector3.up);
+            float r = Math.Abs(mRadius) * (upRaw.magnitude > 1e-6f ? upRaw.magnitude : 1f);
+            float bottom = m.MultiplyPoint(mCenter).y - r * (upRaw.sqrMagnitude > 1e-12f ? upRaw.normalized.y : 1f);
+            return Math.Max(0f, mGroundY - bottom);
         }
     }
 }
