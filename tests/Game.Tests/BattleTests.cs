@@ -170,16 +170,21 @@ public class BattleTests : GameTest
     public void AICarsDriveAlongWithTheHostAndTheirTurretShootsIt()
     {
         TutorialsDone();
-        StartLevel(4, "0_0_0");
-        Car[] wave = AIsOnRoad();
-        Assert.Equal(2, wave.Length);
-        Assert.All(World.cars.Where(c => !c.IsHost).Except(wave), c => Assert.True(c.transform.position.y < -80f)); // later waves wait off the road
-        float turret = wave.SelectMany(c => c.GetComponentsInChildren<Weapon_T230>()).Single().AP;
+        StartLevel(4, "1_0_0");
+        Car first = AIsOnRoad().Single();
+        Assert.All(World.cars.Where(c => !c.IsHost && c != first), c => Assert.True(c.transform.position.y < -80f)); // later waves wait off the road
+        Engine.RunSeconds(5f);
+        Assert.Equal(Host.TotalHP, Host.HP); // no turret car by the parked car: nothing shoots it before the start
 
         Press();
+        Assert.True(RunUntil(() => first.die, 30f, () => SteerTo(first.transform.position.x)));
+        Assert.True(RunUntil(() => AIsOnRoad().Length == 2, 5f)); // the turret cars
+        Car[] wave = AIsOnRoad();
+        float[] turrets = wave.SelectMany(c => c.GetComponentsInChildren<Weapon_T230>()).Select(w => w.AP).ToArray();
         float hp = Host.HP;
         List<float> hits = new List<float>();
-        RunUntil(() => HostZ > 140f, 30f, () =>
+        float endZ = HostZ + 100f;
+        RunUntil(() => HostZ > endZ, 30f, () =>
         {
             if (Host.HP < hp)
             {
@@ -188,7 +193,7 @@ public class BattleTests : GameTest
             hp = Host.HP;
         });
         Assert.All(wave, c => Assert.InRange(c.transform.position.z - HostZ, -30f, 30f));
-        Assert.Contains(hits, h => Mathf.Approximately(h, turret));
+        Assert.Contains(hits, h => turrets.Any(t => Mathf.Approximately(h, t)));
     }
 
     [Fact]
