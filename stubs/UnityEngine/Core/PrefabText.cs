@@ -3,13 +3,14 @@
 // Format, one node a line ('#' starts a comment line, blank lines are skipped):
 //   PATH [options]: Component, Component(prop=value; prop=value), ...
 // PATH is "." for the root or "A/B" for a child (missing parents are created); the ": components" part may be left out.
-// options (space separated): layer=N or layer=Name, tag=Name, active=false.
+// options (space separated): layer=N or layer=Name, tag=Name, active=false, blank=false (a lookup of a child the file
+// does not list finds nothing, GetComponent adds nothing).
 // Component names are type names (short or full) found in every loaded assembly; "Transform" means the node's own
 // transform. Props are public or non-public fields/properties set by reflection: numbers in invariant culture,
 // bool true/false, enums by name, Vector3 "x,y,z", Vector2 "x,y", Quaternion as Euler angles "x,y,z",
 // Color "r,g,b[,a]" or "#RRGGBB[AA]", strings as written; "@PATH" refers to the GameObject at PATH ("." = root) or,
 // for a component-typed member, to that node's component of the member's type.
-// Every node is a blank asset (Transform.Find creates what a line does not list).
+// Every node is a blank asset (Transform.Find creates what a line does not list) unless blank=false.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -90,6 +91,9 @@ namespace UnityEngine
                         break;
                     case "active":
                         node.SetActiveRaw(bool.Parse(val));
+                        break;
+                    case "blank":
+                        node.isBlank = bool.Parse(val);
                         break;
                     default:
                         throw new FormatException("unknown option '" + key + "'");
