@@ -4458,10 +4458,12 @@ public partial class GameScene : SceneBase
     {
         TimeScaleWhenPause = Time.timeScale;
         Time.timeScale = 0;
+        DOTween.Pause("SetTimeScale");
     }
     void ResumeGame()
     {
         Time.timeScale = TimeScaleWhenPause;
+        DOTween.Play("SetTimeScale");
     }
     #endregion
 

@@ -1,6 +1,6 @@
 // Stand-in for DOTween's DOTween class and tween manager (not DOTween's code): tweens are made here and played
 // each frame after the Update scripts (Engine.AfterUpdate), on Time.deltaTime or, with SetUpdate(true), on
-// Time.unscaledDeltaTime; Kill finds them by id or target; Engine.Reset drops them all.
+// Time.unscaledDeltaTime; Kill, Pause and Play find them by id or target; Engine.Reset drops them all.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -16,6 +16,17 @@ namespace DG.Tweening
         public static int Kill(object targetOrId, bool complete = false)
         {
             return TweenManager.Kill(targetOrId, complete);
+        }
+
+        // Holds the tweens whose id or target is the given object where they are, until Play lets them go on.
+        public static int Pause(object targetOrId)
+        {
+            return TweenManager.SetPaused(targetOrId, true);
+        }
+
+        public static int Play(object targetOrId)
+        {
+            return TweenManager.SetPaused(targetOrId, false);
         }
 
         public static Sequence Sequence()
@@ -79,7 +90,7 @@ namespace DG.Tweening
             Tween[] now = running.ToArray();
             foreach (Tween t in now)
             {
-                if (!t.alive || t.parent != null)
+                if (!t.alive || t.parent != null || t.paused)
                 {
                     continue;
                 }
@@ -130,6 +141,21 @@ namespace DG.Tweening
                 t.alive = false;
             }
             running.RemoveAll(t => !t.alive);
+            return count;
+        }
+
+        internal static int SetPaused(object targetOrId, bool paused)
+        {
+            int count = 0;
+            foreach (Tween t in running)
+            {
+                if (t.alive && t.parent == null && t.paused != paused && targetOrId != null
+                    && (Equals(targetOrId, t.id) || Equals(targetOrId, t.target)))
+                {
+                    t.paused = paused;
+                    count++;
+                }
+            }
             return count;
         }
 

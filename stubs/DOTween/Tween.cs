@@ -25,6 +25,8 @@ namespace DG.Tweening
 
         // False once killed or finished.
         internal bool alive = true;
+        // True while DOTween.Pause holds it.
+        internal bool paused;
         // The sequence this tween was put in; such a tween is played by it, not by the frame loop.
         internal Sequence parent;
         // Time run since creation, delay included (tweens the frame loop plays).

@@ -313,6 +313,29 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void APauseInASlowMotionHoldsItWithTheBattleAndResumeLetsItEnd()
+    {
+        StartLevel(1, "0_0_0"); // a fresh player: the trap tutorial slows the time, which then speeds up on unscaled time
+        Press();
+        Assert.True(RunUntil(() => Game.IsSlowTime, 40f));
+        Engine.RunSeconds(1.5f);
+        float slow = Time.timeScale;
+        Assert.InRange(slow, 0.2f, 0.9f);
+
+        Tap("GameSettingBtn");
+        float z = HostZ;
+        Engine.RunSeconds(10f);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(z, HostZ);
+
+        Tap("ResumeBtn");
+        Engine.RunSeconds(0.5f);
+        Assert.True(Time.timeScale > slow);
+        Assert.True(RunUntil(() => !Game.IsSlowTime, 5f));
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
     public void AnAcceptedTrialWeaponArmsTheCarForOneLevelThenTheGarageIsOffered()
     {
         TutorialsDone();
