@@ -301,6 +301,10 @@ public class BattleTests : GameTest
         TutorialsDone();
         StartLevel(2, "0_0_0");
         Press();
+        RunUntil(() => HostZ > 150f, 20f);
+        PointerInput.Up(); // the car slows down and the train at z 200 passes in front of it
+        RunUntil(() => HostZ > 210f, 20f);
+        Press();
         Assert.True(RunUntil(() => Game.IsDie, 40f, () => SteerTo(HostZ > 300f ? -6f : 0f)));
         Assert.True(RunUntil(() => Program.Find("ContinueBtn") != null, 5f));
         Assert.NotNull(Program.Find("RestartBtn"));
@@ -329,6 +333,25 @@ public class BattleTests : GameTest
         Assert.True(Vector3.zero == Host.transform.position);
         Assert.False(Game.IsDie);
         Assert.Equal(0, Game.mRebornCount);
+    }
+
+    [Fact]
+    public void OnLevel2TheTrainCrushesACarDrivingOnAndTheCliffTakesOneSteeredToTheRightWall()
+    {
+        TutorialsDone();
+        StartLevel(2, "0_0_0");
+        Press();
+        Assert.True(RunUntil(() => Game.IsDie, 20f));
+        Assert.InRange(HostZ, 190f, 200f); // the train crossing at z 200
+        Assert.True(new Vector3(0f, 0f, 120f) == Host.DiePosition); // its reborn point
+
+        Assert.True(RunUntil(() => Program.Find("ContinueBtn") != null, 5f));
+        Tap("ContinueBtn");
+        Engine.RunSeconds(1f);
+        Press();
+        Assert.True(RunUntil(() => Game.IsDie, 20f, () => SteerTo(HostZ > 250f ? 6f : 0f)));
+        Assert.InRange(HostZ, 265f, 330f); // the cliff along the right wall, z 270 to 330
+        Assert.True(new Vector3(0f, 0f, 270f) == Host.DiePosition);
     }
 
     [Fact]
