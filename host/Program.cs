@@ -49,17 +49,32 @@ public static class Program
         app.AddComponent<GameApplication>();
     }
 
-    // The active object of that name, or a path below it: "WeaponItem_WFR2/BuyBtn".
-    public static GameObject Find(string path)
+    // The first object of that name, or a path below it ("WeaponItem_WFR2/BuyBtn"), that the player can see (see Hidden)
+    // and, for a finger, hit (PointerInput.IsHit: no graphic of it with its raycast off, no CanvasGroup above that stops it).
+    public static GameObject Find(string path, bool forFinger = false)
     {
         string[] parts = path.Split('/', 2);
-        GameObject go = Engine.FindActiveObject(parts[0]);
-        if (go == null || parts.Length == 1)
+        foreach (Transform t in Engine.ActiveComponents<Transform>())
         {
-            return go;
+            Transform found = t.name != parts[0] ? null : parts.Length == 1 ? t : t.FindPath(parts[1]);
+            bool seen = found != null && (!forFinger || PointerInput.IsHit(found.gameObject));
+            for (Transform p = found; seen && p != null; p = p.parent)
+            {
+                seen = !Hidden(p);
+            }
+            if (seen)
+            {
+                return found.gameObject;
+            }
         }
-        Transform t = go.transform.FindPath(parts[1]);
-        return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+        return null;
+    }
+
+    // Hidden from the player by this node: inactive, faded out by its CanvasGroup, or scaled to zero.
+    static bool Hidden(Transform t)
+    {
+        CanvasGroup group = (CanvasGroup)t.gameObject.FindComponent(typeof(CanvasGroup));
+        return !t.gameObject.activeSelf || (group != null && group.alpha <= 0f) || t.localScale.x == 0f || t.localScale.y == 0f;
     }
 
     static bool Run(string[] words)
@@ -69,10 +84,10 @@ public static class Program
         {
             case "tap":
             case "down":
-                GameObject go = Find(name);
+                GameObject go = Find(name, true);
                 if (go == null)
                 {
-                    Console.WriteLine("no active object named " + name);
+                    Console.WriteLine("no object named " + name + " that the finger can reach");
                     return true;
                 }
                 PointerInput.Down(go);
@@ -106,7 +121,7 @@ public static class Program
     }
 
     // The active scene: the active objects that have a Text, with their texts, and the names of active buttons
-    // (what a faded-out CanvasGroup hides is left out).
+    // (what the player cannot see is left out, see Hidden).
     static void Show()
     {
         foreach (Transform t in Engine.ActiveComponents<Transform>())
@@ -120,8 +135,7 @@ public static class Program
 
     static void Show(Transform t)
     {
-        CanvasGroup group = (CanvasGroup)t.gameObject.FindComponent(typeof(CanvasGroup));
-        if (!t.gameObject.activeSelf || (group != null && group.alpha <= 0f))
+        if (Hidden(t))
         {
             return;
         }

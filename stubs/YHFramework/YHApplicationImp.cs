@@ -1,8 +1,10 @@
 // Stand-in for the maker's YHApplicationImp (not the maker's code): the app SDK base of GameApplication. Ads report shown and
-// watched, purchases answer unpaid, remote settings give their defaults, tracking is not granted, analytics and notifications are printed.
+// watched, purchases answer unpaid, remote settings come from a local file (else their defaults), tracking is the device's answer
+// set for the run (else not granted), the store's review prompt is printed, analytics and notifications are printed.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 using LitJson;
@@ -14,7 +16,12 @@ public class YHApplicationImp : MonoBehaviour
     // and Engine.Reset turns it off again.
     public static bool IapTestPurchasesSucceed;
 
-    // Whether the tracking-transparency question was asked in this run (it is never granted).
+    // The JSON file of what the remote-settings server would send (env CARBATTLE_REMOTE; none: every value its default), and the
+    // device's tracking answer (env CARBATTLE_TRACKING=granted; else not granted). Engine.Reset sets both back to none / not granted.
+    internal static string RemoteFile = Environment.GetEnvironmentVariable("CARBATTLE_REMOTE");
+    internal static bool TrackingGranted = Environment.GetEnvironmentVariable("CARBATTLE_TRACKING") == "granted";
+
+    // Whether the tracking-transparency question was asked in this run.
     static bool sTrackingAsked;
 
     readonly List<YHApplication.IapProduct> mIapProducts = new List<YHApplication.IapProduct>
@@ -23,6 +30,9 @@ public class YHApplicationImp : MonoBehaviour
     };
 
     bool mAdsDisabled;
+
+    // The remote settings read from RemoteFile when the app starts (null: there is no file).
+    JsonData mRemote;
 
     public event Action onADWasClicked;
 
@@ -35,6 +45,8 @@ public class YHApplicationImp : MonoBehaviour
         {
             IapTestPurchasesSucceed = false;
             sTrackingAsked = false;
+            RemoteFile = null;
+            TrackingGranted = false;
         };
     }
 
@@ -43,6 +55,20 @@ public class YHApplicationImp : MonoBehaviour
         // The app object lives across scene changes.
         DontDestroyOnLoad(gameObject);
         Print("start: channel " + channel + ", appTag " + appTag);
+        if (File.Exists(RemoteFile))
+        {
+            mRemote = JsonMapper.ToObject(File.ReadAllText(RemoteFile));
+            Print("remote settings from " + RemoteFile + ": " + string.Join(", ", mRemote.Keys));
+        }
+    }
+
+    // As the SDK does once the server's values have arrived: here, once the file has been read.
+    void Start()
+    {
+        if (mRemote != null && onGetRemoteParamsCompleted != null)
+        {
+            onGetRemoteParamsCompleted();
+        }
     }
 
     public YHApplication.Channel channel
@@ -79,24 +105,37 @@ public class YHApplicationImp : MonoBehaviour
         Print("local notification in 3 days: " + fourthDayText);
     }
 
-    // ---- remote settings: nothing arrives, so every value is its default ----
+    // ---- remote settings: the file's values; a key the file lacks (or no file) gives the default ----
 
     public bool GetRemoteBool(string key, bool defaultValue)
     {
-        return defaultValue;
+        return mRemote != null && mRemote.Keys.Contains(key) ? (bool)mRemote[key] : defaultValue;
     }
 
     public int GetRemoteInt(string key, int defaultValue)
     {
-        return defaultValue;
+        return mRemote != null && mRemote.Keys.Contains(key) ? (int)mRemote[key] : defaultValue;
     }
 
+    // The game puts the server's whole JSON in place of its ads table (Resources/AdsControl/Ads.json), so it is given only
+    // when the file holds every key of that table; a file of a few keys leaves the game its own table.
     public JsonData GetRemoteOriginalJsonData()
     {
-        return null;
+        if (mRemote == null)
+        {
+            return null;
+        }
+        foreach (string key in JsonMapper.ToObject(Resources.Load<TextAsset>("AdsControl/Ads").text).Keys)
+        {
+            if (!mRemote.Keys.Contains(key))
+            {
+                return null;
+            }
+        }
+        return mRemote;
     }
 
-    // ---- tracking transparency: asked at most once per run, never granted ----
+    // ---- tracking transparency: asked at most once per run, answered with the device's answer ----
 
     public bool NeedRequestAppTrackingTransparencyAuthorization(bool attDialogEnabled)
     {
@@ -106,7 +145,7 @@ public class YHApplicationImp : MonoBehaviour
     public void RequestAppTrackingTransparencyAuthorization(Action onDone)
     {
         sTrackingAsked = true;
-        Print("RequestAppTrackingTransparencyAuthorization: not granted");
+        Print("RequestAppTrackingTransparencyAuthorization: " + (TrackingGranted ? "granted" : "not granted"));
         if (onDone != null)
         {
             onDone();
@@ -115,7 +154,7 @@ public class YHApplicationImp : MonoBehaviour
 
     public bool appTrackingTransparencyEnable
     {
-        get { return false; }
+        get { return TrackingGranted; }
     }
 
     public void GotoAppSettings()
@@ -222,16 +261,16 @@ public class YHApplicationImp : MonoBehaviour
         }
     }
 
-    // ---- rating and haptics ----
+    // ---- rating and haptics: the store's review prompt can be asked; it is printed ----
 
     public bool CanRateInGame()
     {
-        return false;
+        return true;
     }
 
     public void RateInGame()
     {
-        Print("RateInGame: there is no store to open");
+        Print("RateInGame: the store's review prompt was asked for");
     }
 
     public bool IsTapticImpactOpened

@@ -1,5 +1,8 @@
 using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class ConfigTests : GameTest
@@ -22,6 +25,31 @@ public class ConfigTests : GameTest
         Assert.False(string.IsNullOrEmpty(level.JsonName));
         Assert.NotNull(level.UrgentTask);
         Assert.NotNull(StringTemplate.Tem("@3001").text);
+    }
+
+    [Fact]
+    public void TheSystemLanguageChoosesTheStringFile()
+    {
+        // The language files are copies of the English one: a marked Japanese copy shows which file the game reads.
+        string resources = Engine.ResourcesRoot;
+        string dir = Directory.CreateTempSubdirectory("carbattle-test-").FullName;
+        try
+        {
+            foreach (string file in Directory.GetFiles(resources))
+            {
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            }
+            File.WriteAllText(Path.Combine(dir, "StringTemplate_Japanese.txt"), "@3001%^%レベル {0}");
+            Engine.ResourcesRoot = dir;
+            CultureInfo.CurrentUICulture = new CultureInfo("ja-JP");
+            ConfigManager.Reset();
+            Assert.Equal("レベル {0}", StringTemplate.Tem("@3001").text);
+        }
+        finally
+        {
+            Engine.ResourcesRoot = resources;
+            Directory.Delete(dir, true);
+        }
     }
 
     [Fact]

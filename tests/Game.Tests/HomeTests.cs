@@ -47,6 +47,26 @@ public class HomeTests : GameTest
     }
 
     [Fact]
+    public void WithRemoteRatingsGuideOnLevelSixsHomeScreenAsksForARating()
+    {
+        string remote = Path.GetTempFileName();
+        File.WriteAllText(remote, "{\"ratingsGuide\": true}");
+        YHApplicationImp.RemoteFile = remote;
+        PlayerPrefs.SetInt("LevelIndex", 6);
+        try
+        {
+            StartGame();
+            Tap("RateLikeBtn");
+            // Shown once (one count), liked (a second): the store's review is asked for.
+            Assert.Equal(2, PlayerPrefs.GetInt("RateInGameTimes", 0));
+        }
+        finally
+        {
+            File.Delete(remote);
+        }
+    }
+
+    [Fact]
     public void LeavingTheGameSchedulesTheComeBackNotifications()
     {
         StartGame();

@@ -1,12 +1,26 @@
 // Stand-in for UnityEngine's Application and SystemLanguage (not Unity's code).
+using System;
+using System.Globalization;
+
 namespace UnityEngine
 {
     public static class Application
     {
-        // The device language; English here (internal so tests inside the stand-ins may change it).
-        internal static SystemLanguage language = SystemLanguage.English;
-
-        public static SystemLanguage systemLanguage => language;
+        // The device language, from the process's UI culture (LANG): Chinese by script or region, any other language by its
+        // English name ("ja-JP": Japanese), anything unknown English.
+        public static SystemLanguage systemLanguage
+        {
+            get
+            {
+                CultureInfo c = CultureInfo.CurrentUICulture;
+                if (c.TwoLetterISOLanguageName == "zh")
+                {
+                    return c.Name.Contains("Hant") || c.Name.EndsWith("TW") || c.Name.EndsWith("HK") || c.Name.EndsWith("MO") ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
+                }
+                SystemLanguage language;
+                return Enum.TryParse((c.IsNeutralCulture ? c : c.Parent).EnglishName, out language) ? language : SystemLanguage.English;
+            }
+        }
 
         public static int targetFrameRate { get; set; } = -1;
     }
