@@ -118,11 +118,7 @@ namespace DG.Tweening
             int count = 0;
             foreach (Tween t in running.ToArray())
             {
-                if (!t.alive || t.parent != null)
-                {
-                    continue;
-                }
-                if (!Equals(targetOrId, t.id) && !Equals(targetOrId, t.target))
+                if (!Playing(t, targetOrId))
                 {
                     continue;
                 }
@@ -149,14 +145,19 @@ namespace DG.Tweening
             int count = 0;
             foreach (Tween t in running)
             {
-                if (t.alive && t.parent == null && t.paused != paused && targetOrId != null
-                    && (Equals(targetOrId, t.id) || Equals(targetOrId, t.target)))
+                if (targetOrId != null && Playing(t, targetOrId) && t.paused != paused)
                 {
                     t.paused = paused;
                     count++;
                 }
             }
             return count;
+        }
+
+        // A live tween of the frame loop (not inside a sequence) whose id or target is targetOrId.
+        private static bool Playing(Tween t, object targetOrId)
+        {
+            return t.alive && t.parent == null && (Equals(targetOrId, t.id) || Equals(targetOrId, t.target));
         }
 
         // A tween put in a sequence leaves the frame loop: the sequence plays it.

@@ -101,12 +101,8 @@ namespace UnityEngine
         internal void Step(float dt, Rigidbody body, int wheelsOnBody)
         {
             Matrix4x4 m = transform.localToWorldMatrix;
-            Vector3 centre = m.MultiplyPoint(mCenter);
-            Vector3 upRaw = m.MultiplyVector(Vector3.up);
-            Vector3 up = upRaw.sqrMagnitude > 1e-12f ? upRaw.normalized : Vector3.up;
+            WorldShape(m, out Vector3 centre, out Vector3 up, out float scale, out float r);
             Vector3 forward = m.MultiplyVector(Vector3.forward).normalized;
-            float scale = upRaw.magnitude > 1e-6f ? upRaw.magnitude : 1f;
-            float r = Math.Max(Math.Abs(mRadius) * scale, 1e-4f);
 
             // Ground: from the top of the wheel straight down past its bottom and the suspension travel.
             Vector3 origin = centre + up * r;
@@ -151,11 +147,18 @@ namespace UnityEngine
             {
                 return 0f;
             }
-            Matrix4x4 m = transform.localToWorldMatrix;
+            WorldShape(transform.localToWorldMatrix, out Vector3 centre, out Vector3 up, out _, out float r);
+            return Math.Max(0f, mGroundY - (centre - up * r).y);
+        }
+
+        // The wheel in the world under its transform m: centre, unit up, the scale along up and the scaled radius.
+        private void WorldShape(Matrix4x4 m, out Vector3 centre, out Vector3 up, out float scale, out float r)
+        {
+            centre = m.MultiplyPoint(mCenter);
             Vector3 upRaw = m.MultiplyVector(Vector3.up);
-            float r = Math.Abs(mRadius) * (upRaw.magnitude > 1e-6f ? upRaw.magnitude : 1f);
-            float bottom = m.MultiplyPoint(mCenter).y - r * (upRaw.sqrMagnitude > 1e-12f ? upRaw.normalized.y : 1f);
-            return Math.Max(0f, mGroundY - bottom);
+            up = upRaw.sqrMagnitude > 1e-12f ? upRaw.normalized : Vector3.up;
+            scale = upRaw.magnitude > 1e-6f ? upRaw.magnitude : 1f;
+            r = Math.Max(Math.Abs(mRadius) * scale, 1e-4f);
         }
     }
 }
