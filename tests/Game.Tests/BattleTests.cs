@@ -151,17 +151,17 @@ public class BattleTests : GameTest
         TutorialsDone();
         StartLevel(1, "0_0_1");
         Image charge = Game.GetGameScene().ccSkillBtnProgress_Image;
-        Tap("FullScreenEvent"); // a touch starts the level
+        Press(); // the finger down starts the level, and held it drives the car at full speed
         Engine.RunSeconds(3f);
         Assert.InRange(charge.fillAmount, 0.3f, 0.7f);
 
         Car ai = NearestAI();
         Assert.True(RunUntil(() => World.GetNearestCarAI() == ai, 10f)); // charged: the AI car ahead is marked
         float hp = ai.HP;
-        Engine.RunSeconds(2f);
+        Engine.RunSeconds(1f);
         Assert.Equal(hp, ai.HP);
 
-        Tap("FullScreenEvent");
+        PointerInput.Up(); // the finger lifted without a drag fires the skill
         Engine.RunSeconds(3f);
         Assert.True(ai.HP < hp);
     }
@@ -256,7 +256,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void AKnockedAICarStopsAtTheWallAndOnePutBackAboveTheRoadLandsOnIt()
+    public void AKnockedAICarStopsAtTheWall()
     {
         TutorialsDone();
         StartLevel(1, "0_0_0");
@@ -268,11 +268,64 @@ public class BattleTests : GameTest
         RunUntil(() => false, 1f, () => x = Mathf.Min(x, ai.transform.position.x));
         Assert.InRange(x, -5.15f, -4.8f); // the body (1.8 m wide) stopped at the wall, x -6
         Assert.InRange(ai.transform.position.y, -0.01f, 0.01f);
+    }
 
-        World.ResetAIPos((CarAI)ai); // from behind, 1 m up, on a jump board
+    // An AI car at a distance from the host, driving at the host's speed.
+    static void PlaceAI(Car ai, float distance)
+    {
+        ai.transform.position = new Vector3(ai.transform.position.x, 0f, HostZ + distance);
+        ai.mainRigidbody.velocity = Host.mainRigidbody.velocity;
+    }
+
+    [Fact]
+    public void TheCarKeepsToItsRpmCapWhileAICarsAheadWaitForItAndThoseBehindCatchUp()
+    {
+        TutorialsDone();
+        StartLevel(1, "0_0_0");
+        Press();
+        Car ai = NearestAI();
+        AITemplate t = ((CarAI)ai).aiTemplate;
+        Action driveOn = () => SteerTo(3f); // past the accelerator and the trap at x 0
+
+        // A wheel turning rpm times a minute covers rpm * 2 pi r metres.
+        RunUntil(() => HostZ > 70f, 10f, driveOn);
+        float capSpeed = Host.mcf_max_rpm * 2f * Mathf.PI * Host.MotorWheels[0].radius / 60f;
+        Assert.InRange(Host.mainRigidbody.velocity.z, capSpeed * 0.97f, capSpeed * 1.03f);
+
+        PlaceAI(ai, t.sprintDistance - 7f);
+        Assert.True(RunUntil(() => ai.transform.position.z - HostZ > t.sprintDistance, 6f, driveOn));
+        Assert.True(ai.mainRigidbody.velocity.z > Host.mainRigidbody.velocity.z * 1.05f);
+
+        PlaceAI(ai, t.idlingDistance + 1f);
+        Assert.True(RunUntil(() => ai.transform.position.z - HostZ < 1f, 8f, driveOn));
+        Assert.True(ai.mainRigidbody.velocity.z < Host.mainRigidbody.velocity.z * 0.97f);
+    }
+
+    [Fact]
+    public void AnAICarLeftFarBehindRunsUpAJumpBoardThatBoostsItBackToTheHost()
+    {
+        TutorialsDone();
+        StartLevel(1, "0_0_0");
+        Press();
+        Action driveOn = () => SteerTo(3f); // past the accelerator at x 0
+        RunUntil(() => HostZ > 60f, 10f, driveOn);
+        Car ai = NearestAI();
+        PlaceAI(ai, -60f);
+        Engine.Step(); // more than 50 m behind: put back 14 m behind the host, 1 m up, 10 m behind a jump board
+        Transform board = Engine.ActiveComponents<MapElementJumpingPlatform>().Single().transform;
         Assert.InRange(ai.transform.position.y, 0.9f, 1.1f);
-        Engine.RunSeconds(1f);
-        Assert.InRange(ai.transform.position.y, -0.01f, 0.01f);
+        Assert.InRange(board.position.z - ai.transform.position.z, 9.9f, 10.1f);
+
+        float speed = 0f;
+        Assert.True(RunUntil(() => ai.transform.position.z > board.position.z, 3f, () =>
+        {
+            driveOn();
+            speed = Mathf.Max(speed, ai.mainRigidbody.velocity.z);
+        }));
+        Assert.True(ai.transform.position.y > 0.9f); // up the board, not stopped at its foot
+        Assert.True(speed > Host.mainRigidbody.velocity.z * 1.5f);
+        Assert.True(RunUntil(() => ai.transform.position.z > HostZ, 5f, driveOn));
+        Assert.True(RunUntil(() => Mathf.Abs(ai.transform.position.y) < 0.01f, 3f, driveOn)); // landed beyond it
     }
 
     [Fact]
@@ -313,10 +366,10 @@ public class BattleTests : GameTest
         Car wreck = Host;
         Assert.Equal(new Vector3(0f, 0f, 340f), wreck.DiePosition);
         Tap("ContinueBtn");
+        Assert.True(RunUntil(() => Host != wreck, 1f));
+        Assert.Equal(Host.TotalHP, Host.HP); // (the second wave's turret car, parked 10 m behind, then shoots it)
         Engine.RunSeconds(1f);
-        Assert.True(Host != wreck);
         Assert.True(wreck.DiePosition == Host.transform.position);
-        Assert.Equal(Host.TotalHP, Host.HP);
         Press();
         Engine.RunSeconds(1f);
         Assert.True(HostZ > 345f);
@@ -433,6 +486,8 @@ public class BattleTests : GameTest
         Assert.Equal("0/2", Label("ProgressLabel"));
         RunUntil(() => HostZ > 100f, 20f);
         Assert.Equal("1/2", Label("ProgressLabel"));
+        RunUntil(() => HostZ > 200f, 20f, () => SteerTo(-2f)); // onto the accelerator at x -2, z 180
+        Assert.Equal("2/2", Label("ProgressLabel"));
 
         Assert.True(RunUntil(() => Game.IsFinish, 60f));
         Assert.Equal("2/2", Label("ProgressLabel"));

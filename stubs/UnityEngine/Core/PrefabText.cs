@@ -6,10 +6,10 @@
 // options (space separated): layer=N or layer=Name, tag=Name, active=false, blank=false (a lookup of a child the file
 // does not list finds nothing, GetComponent adds nothing).
 // Component names are type names (short or full) found in every loaded assembly; "Transform" means the node's own
-// transform. Props are public or non-public fields/properties set by reflection: numbers in invariant culture,
-// bool true/false, enums by name, Vector3 "x,y,z", Vector2 "x,y", Quaternion as Euler angles "x,y,z",
-// Color "r,g,b[,a]" or "#RRGGBB[AA]", strings as written; "@PATH" refers to the GameObject at PATH ("." = root) or,
-// for a component-typed member, to that node's component of the member's type.
+// transform. Props are public or non-public fields/properties set by reflection ("a.b" sets field b of struct member
+// a): numbers in invariant culture, bool true/false, enums by name, Vector3 "x,y,z", Vector2 "x,y", Quaternion as
+// Euler angles "x,y,z", Color "r,g,b[,a]" or "#RRGGBB[AA]", strings as written; "@PATH" refers to the GameObject at
+// PATH ("." = root) or, for a component-typed member, to that node's component of the member's type.
 // Every node is a blank asset (Transform.Find creates what a line does not list) unless blank=false.
 using System;
 using System.Collections.Generic;
@@ -234,23 +234,39 @@ namespace UnityEngine
             }
         }
 
-        private static void SetMember(GameObject root, Component c, string member, string value, List<Action> references)
+        private static void SetMember(GameObject root, object c, string member, string value, List<Action> references)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            int dot = member.IndexOf('.');
+            string name = dot < 0 ? member : member.Substring(0, dot);
             for (Type k = c.GetType(); k != null; k = k.BaseType)
             {
-                PropertyInfo p = k.GetProperty(member, flags | BindingFlags.DeclaredOnly);
+                Type type = null;
+                Func<object> get = null;
+                Action<object> set = null;
+                PropertyInfo p = k.GetProperty(name, flags | BindingFlags.DeclaredOnly);
+                FieldInfo f = k.GetField(name, flags | BindingFlags.DeclaredOnly);
                 if (p != null && p.CanWrite && p.GetIndexParameters().Length == 0)
                 {
-                    Assign(root, value, p.PropertyType, v => p.SetValue(c, v), references);
-                    return;
+                    (type, get, set) = (p.PropertyType, () => p.GetValue(c), v => p.SetValue(c, v));
                 }
-                FieldInfo f = k.GetField(member, flags | BindingFlags.DeclaredOnly);
-                if (f != null)
+                else if (f != null)
                 {
-                    Assign(root, value, f.FieldType, v => f.SetValue(c, v), references);
+                    (type, get, set) = (f.FieldType, () => f.GetValue(c), v => f.SetValue(c, v));
+                }
+                else
+                {
+                    continue;
+                }
+                if (dot < 0)
+                {
+                    Assign(root, value, type, set, references);
                     return;
                 }
+                object inner = get();
+                SetMember(root, inner, member.Substring(dot + 1), value, references);
+                set(inner);
+                return;
             }
             throw new FormatException(c.GetType().Name + " has no settable member '" + member + "'");
         }

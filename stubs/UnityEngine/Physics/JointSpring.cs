@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's JointSpring and WheelFrictionCurve (not Unity's code): plain values a WheelCollider
-// hands out and takes back; the simple wheel model here does not read them.
+// hands out and takes back; of the friction curve the wheel reads only its stiffness, the scale of its grip.
 namespace UnityEngine
 {
     public struct JointSpring
@@ -10,5 +10,6 @@ namespace UnityEngine
 
     public struct WheelFrictionCurve
     {
+        public float stiffness;
     }
 }

@@ -1,8 +1,9 @@
 // Stand-in for UnityEngine's WheelCollider and WheelHit (not Unity's code): a plain wheel. Each fixed step it looks
 // for ground straight below it (a ray against the other non-trigger colliders), reports rpm from its body's speed
 // along the wheel's forward, and, on the ground, pushes its body along that forward by
-// (motorTorque - brakeTorque * sign(speed)) / radius, held to the grip of its share of the body's weight. After the
-// body moved, a wheel whose bottom sank below that ground holds the body up on it (a stiff suspension).
+// (motorTorque - brakeTorque * sign(speed)) / radius, held to the grip of its share of the body's weight times its
+// forward friction's stiffness (1 unless set, as in the engine). After the body moved, a wheel whose bottom sank below
+// that ground holds the body up on it (a stiff suspension).
 // No sideways friction.
 using System;
 
@@ -34,7 +35,7 @@ namespace UnityEngine
         private Collider mGround;
         private float mGroundY;
         private JointSpring mSuspensionSpring = new JointSpring { spring = 35000f, damper = 4500f };
-        private WheelFrictionCurve mForwardFriction;
+        private WheelFrictionCurve mForwardFriction = new WheelFrictionCurve { stiffness = 1f };
 
         // Where the wheel's centre sits, in its object's space (a prefab may set it).
         public Vector3 center
@@ -123,7 +124,7 @@ namespace UnityEngine
 
             float force = mMotorTorque / r;
             float brake = Math.Abs(mBrakeTorque) / r;
-            float grip = body.mass * Rigidbody.Gravity / Math.Max(wheelsOnBody, 1);
+            float grip = body.mass * Rigidbody.Gravity / Math.Max(wheelsOnBody, 1) * mForwardFriction.stiffness;
             force = Math.Max(-grip, Math.Min(grip, force));
             float dv = force / body.mass * dt;
             // Braking acts against the motion and stops it, never reverses it.
