@@ -80,10 +80,15 @@ public static class Program
     static bool Run(string[] words)
     {
         string name = words.Length > 1 ? words[1] : null;
+        float x, y;
         switch (words[0])
         {
             case "tap":
             case "down":
+                if (name == null)
+                {
+                    goto default;
+                }
                 GameObject go = Find(name, true);
                 if (go == null)
                 {
@@ -99,7 +104,11 @@ public static class Program
                 }
                 return true;
             case "drag":
-                PointerInput.Drag(new Vector2(float.Parse(words[2]), float.Parse(words[3])));
+                if (words.Length < 4 || !float.TryParse(words[2], out x) || !float.TryParse(words[3], out y))
+                {
+                    goto default;
+                }
+                PointerInput.Drag(new Vector2(x, y));
                 Engine.Step();
                 return true;
             case "up":
@@ -107,7 +116,11 @@ public static class Program
                 Engine.Step();
                 return true;
             case "wait":
-                Engine.RunSeconds(float.Parse(words[1]));
+                if (!float.TryParse(name, out x))
+                {
+                    goto default;
+                }
+                Engine.RunSeconds(x);
                 return true;
             case "show":
                 Show();

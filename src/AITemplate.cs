@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 public class AITemplate
 {
@@ -49,7 +50,7 @@ public class AITemplate
 
         msData.Clear();
 
-        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.None);
+        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < strLines.Length; ++i)
         {
             // %-%
@@ -75,20 +76,20 @@ public class AITemplate
             sh.WF =strFields[5];
             sh.WB =strFields[6];
             sh.WT =strFields[7];
-            float.TryParse(strFields[8], out sh.HPBase);
-            float.TryParse(strFields[9], out sh.waitingDistance);
-            float.TryParse(strFields[10], out sh.mcf_accelerate_duration);
-            float.TryParse(strFields[11], out sh.approachDistance);
-            float.TryParse(strFields[12], out sh.approachSpeed);
-            float.TryParse(strFields[13], out sh.radarCastDistance);
-            float.TryParse(strFields[14], out sh.waitDistance);
-            float.TryParse(strFields[15], out sh.waitScale);
-            float.TryParse(strFields[16], out sh.idlingDistance);
-            float.TryParse(strFields[17], out sh.idlingScale);
-            float.TryParse(strFields[18], out sh.pursuitDistance);
-            float.TryParse(strFields[19], out sh.pursuitScale);
-            float.TryParse(strFields[20], out sh.sprintDistance);
-            float.TryParse(strFields[21], out sh.sprintScale);
+            float.TryParse(strFields[8], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.HPBase);
+            float.TryParse(strFields[9], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.waitingDistance);
+            float.TryParse(strFields[10], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.mcf_accelerate_duration);
+            float.TryParse(strFields[11], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.approachDistance);
+            float.TryParse(strFields[12], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.approachSpeed);
+            float.TryParse(strFields[13], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.radarCastDistance);
+            float.TryParse(strFields[14], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.waitDistance);
+            float.TryParse(strFields[15], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.waitScale);
+            float.TryParse(strFields[16], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.idlingDistance);
+            float.TryParse(strFields[17], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.idlingScale);
+            float.TryParse(strFields[18], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.pursuitDistance);
+            float.TryParse(strFields[19], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.pursuitScale);
+            float.TryParse(strFields[20], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.sprintDistance);
+            float.TryParse(strFields[21], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.sprintScale);
 
             msData.Add(sh.key, sh);
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 using UnityEngine;
 
@@ -31,7 +32,7 @@ public class BloodGrooveTemplate
 
         msData.Clear();
 
-        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.None);
+        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < strLines.Length; ++i)
         {
             // %-%
@@ -43,9 +44,9 @@ public class BloodGrooveTemplate
             sh.key = strFields[0];
 
             string[] posStr0 = strFields[1].Split(',');
-            sh.pos = new Vector3(float.Parse(posStr0[0]), float.Parse(posStr0[1]), float.Parse(posStr0[2]));
+            sh.pos = new Vector3(float.Parse(posStr0[0], CultureInfo.InvariantCulture), float.Parse(posStr0[1], CultureInfo.InvariantCulture), float.Parse(posStr0[2], CultureInfo.InvariantCulture));
             string[] scaleStr0 = strFields[2].Split(',');
-            sh.scale = new Vector3(float.Parse(scaleStr0[0]), float.Parse(scaleStr0[1]), float.Parse(scaleStr0[2]));
+            sh.scale = new Vector3(float.Parse(scaleStr0[0], CultureInfo.InvariantCulture), float.Parse(scaleStr0[1], CultureInfo.InvariantCulture), float.Parse(scaleStr0[2], CultureInfo.InvariantCulture));
 
             msData.Add(sh.key, sh);
         }

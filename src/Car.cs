@@ -341,13 +341,13 @@ public class Car : MonoBehaviour
 
         preDotV = dotV;
         Vector3 cTrunkEuler = transform.eulerAngles;
-        if (System.Math.Abs(cTrunkEuler.z) > 10 && !GameManager.getInstance().IsSlowTime)
+        if (System.Math.Abs(cTrunkEuler.z > 180 ? cTrunkEuler.z - 360 : cTrunkEuler.z) > 10 && !GameManager.getInstance().IsSlowTime)
         {
             cTrunkEuler.z = 0;
             mRigidbody.angularVelocity = Vector3.zero;
             transform.eulerAngles = cTrunkEuler;
         }
-        if (System.Math.Abs(cTrunkEuler.y) > 10 && !GameManager.getInstance().IsSlowTime)
+        if (System.Math.Abs(cTrunkEuler.y > 180 ? cTrunkEuler.y - 360 : cTrunkEuler.y) > 10 && !GameManager.getInstance().IsSlowTime)
         {
             cTrunkEuler.y = 0;
             mRigidbody.angularVelocity = Vector3.zero;

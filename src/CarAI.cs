@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using UnityEngine;
 using DG;
 using DG.Tweening;
@@ -652,7 +653,7 @@ public class CarAI : Car
         if (carStuffTemp != null)
         {
             weaponHelper = WeaponHelperUtils.Create(carStuffTemp.Weapon.Type, WeaponZoneLeft, carStuffTemp, mBody, aiTemplate.car.Power, false);
-            var aprt = float.Parse(temp[1]) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
+            var aprt = float.Parse(temp[1], CultureInfo.InvariantCulture) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
             weaponHelper.InitAPByBase(aprt);
             // 是否有动画 添加移除
             if (carStuffTemp.Weapon.Characters != null)
@@ -678,7 +679,7 @@ public class CarAI : Car
         if (carStuffTemp != null)
         {
             weaponHelper = WeaponHelperUtils.Create(carStuffTemp.Weapon.Type, WeaponZoneRight, carStuffTemp, mBody, aiTemplate.car.Power, false);
-            var aprt = float.Parse(temp[1]) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
+            var aprt = float.Parse(temp[1], CultureInfo.InvariantCulture) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
             weaponHelper.InitAPByBase(aprt);
             // 是否有动画 添加移除
             if (carStuffTemp.Weapon.Characters != null)
@@ -704,7 +705,7 @@ public class CarAI : Car
         if (carStuffTemp != null)
         {
             weaponHelper = WeaponHelperUtils.Create(carStuffTemp.Weapon.Type, WeaponZoneTop, carStuffTemp, mBody, aiTemplate.car.Power, false);
-            var aprt = float.Parse(temp[1]) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
+            var aprt = float.Parse(temp[1], CultureInfo.InvariantCulture) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
             weaponHelper.InitAPByBase(aprt);
             // 是否有动画 添加移除
             if (carStuffTemp.Weapon.Characters != null)

@@ -394,11 +394,11 @@ public class CarHost : Car
         WeaponHelper weaponHelper = this.WeaponZoneLeft.GetComponent<WeaponHelper>();
         if (weaponHelper)
         {
-            HP -= weaponHelper.HP;
-            Power -= weaponHelper.Power;
+            HP -= weaponHelper.HP / 2;
+            Power -= weaponHelper.Power / 2;
             weaponHelper.AddLevel();
-            HP += weaponHelper.HP;
-            Power += weaponHelper.Power;
+            HP += weaponHelper.HP / 2;
+            Power += weaponHelper.Power / 2;
         }
     }
 
@@ -407,11 +407,11 @@ public class CarHost : Car
         WeaponHelper weaponHelper = this.WeaponZoneRight.GetComponent<WeaponHelper>();
         if (weaponHelper)
         {
-            HP -= weaponHelper.HP;
-            Power -= weaponHelper.Power;
+            HP -= weaponHelper.HP / 2;
+            Power -= weaponHelper.Power / 2;
             weaponHelper.AddLevel();
-            HP += weaponHelper.HP;
-            Power += weaponHelper.Power;
+            HP += weaponHelper.HP / 2;
+            Power += weaponHelper.Power / 2;
         }
     }
 
@@ -435,6 +435,7 @@ public class CarHost : Car
             SkillIndicator = YHUtils.Instantiate("Entities/SkillIndicator/Round", this.transform).transform;
             SkillIndicator.localScale = Vector3.one * 100;
         }
+        SkillIndicator.gameObject.SetActive(true);
     }
 
     public void HideSkillIndicator()

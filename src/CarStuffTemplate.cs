@@ -31,7 +31,7 @@ public class CarStuffTemplate
 
         msData.Clear();
 
-        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.None);
+        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < strLines.Length; ++i)
         {
             // %-%

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 public class CarTemplate
 {
@@ -49,7 +50,7 @@ public class CarTemplate
 
         msData.Clear();
 
-        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.None);
+        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < strLines.Length; ++i)
         {
             // %-%
@@ -108,10 +109,10 @@ public class CarTemplate
                 sh.ScfList.Add(SpecificTemplate.Tem(ScfStrList0[j]));
             }
             if (sh.ScfList.Count > 0) sh.Scf = sh.ScfList[0];
-            float.TryParse(strFields[14], out sh.CharacterFlyOutScale);
+            float.TryParse(strFields[14], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.CharacterFlyOutScale);
             int.TryParse(strFields[15], out sh.Star);
-            float.TryParse(strFields[16], out sh.HP);
-            float.TryParse(strFields[17], out sh.Power);
+            float.TryParse(strFields[16], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.HP);
+            float.TryParse(strFields[17], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.Power);
 
             msData.Add(sh.key, sh);
         }

@@ -32,7 +32,7 @@ public class ConfigManager
         sInitialized = true;
 
         string lang = Application.systemLanguage.ToString().ToLower();
-        lang = lang.Contains("chinese") ? "chinese" : lang;
+        lang = lang.Contains("chinese") && lang != "chinesetraditional" ? "chinese" : lang;
         if (onLanguageConvert != null)
         {
             lang = onLanguageConvert(lang);

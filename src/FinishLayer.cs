@@ -5092,12 +5092,12 @@ public class FinishLayer : PopupPanel
 
         if (IsKillAIType1)
         {
-            tmpCurrency = 0;
+            int tmpShard = 0;
             tPeriod = 0;
-            DOTween.To(() => tmpCurrency, (a) =>
+            DOTween.To(() => tmpShard, (a) =>
             {
-                tmpCurrency = a;
-                ccNDGotDiamondLabel_Text.text = string.Format("+{0}", tmpCurrency);
+                tmpShard = a;
+                ccNDGotDiamondLabel_Text.text = string.Format("+{0}", tmpShard);
             }, tempToGainShard, 0.75f).SetUpdate(true).SetEase(Ease.Linear).SetDelay(1.25f).OnUpdate(() =>
             {
             });
@@ -5202,7 +5202,7 @@ public class FinishLayer : PopupPanel
             ccGotGiftLabel_Text.text = StringTemplate.Tem("@4007").text;
 
             ccAdsIntroLabel.SetActive(true);
-            ccAdsIntroLabel_Text.text = StringTemplate.Tem("@4011").text;
+            ccAdsIntroLabel_Text.text = StringTemplate.Tem(IsFirstFree ? "@TrialPop05" : "@4011").text;
             ccAdsCountLabel.SetActive(false);
             ccAdsCurrencyIcon.SetActive(false);
             ccAdsTimesBG.SetActive(false);

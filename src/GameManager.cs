@@ -3,6 +3,7 @@ using DG.Tweening;
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using LitJson;
 using UnityEngine.Video;
 using UnityEngine.SceneManagement;
@@ -179,6 +180,8 @@ public class GameManager
 
         IsFreeAll = PlayerPrefs.GetInt("cheatingState", 0) == 1;
         sNextSigninTime = Int64.Parse(PlayerPrefs.GetString("__next_signin_time__", "0"));
+        firstLaunchTicks = Int64.Parse(PlayerPrefs.GetString("__first_launch_ticks__", DateTime.Now.Ticks.ToString()));
+        PlayerPrefs.SetString("__first_launch_ticks__", firstLaunchTicks.ToString());
         sSigninTimes = Mathf.Clamp(PlayerPrefs.GetInt("__signin__times__", 0), 0, SigninTemplate.Lis().Count);
 
         CurrentThemeIndex = 0;
@@ -465,7 +468,7 @@ public class GameManager
         cash += addtion;
         SetDiamondCount(cash);
 
-        TrackCurrency("diaomnd", (addtion >= 0) ? 1 : 0, Mathf.Abs(addtion), cash, source);
+        TrackCurrency("diamond", (addtion >= 0) ? 1 : 0, Mathf.Abs(addtion), cash, source);
     }
     public void SetDiamondCount(int count)
     {
@@ -682,7 +685,7 @@ public class GameManager
         JsonData adsInfo = null;
          
         adsInfo = GetAdsInfo("GameController");
-        GC_AdsBtnShowTime = float.Parse(adsInfo["AdsBtnShowTime"].ToString());//AdsBtnShowTime
+        GC_AdsBtnShowTime = float.Parse(adsInfo["AdsBtnShowTime"].ToString(), CultureInfo.InvariantCulture);//AdsBtnShowTime
     }
     public void RefreshGameControlJsonData()
     {
@@ -764,7 +767,7 @@ public class GameManager
         {
             canShow = false;
         }
-        float interval = float.Parse(adsJson["interval"].ToString());//尝试播放广告的间隔时间
+        float interval = float.Parse(adsJson["interval"].ToString(), CultureInfo.InvariantCulture);//尝试播放广告的间隔时间
         if (!ZJHelper.GetTimeIsOut(defaultName + "_CD", interval))
         {
             isCD = true;
@@ -861,6 +864,7 @@ public class GameManager
         {
             TrackAdShowEnd(adsTag, "failed");
             Tips.Show(StringTemplate.Tem("@10001").text);
+            onNotWatched?.Invoke();
         }
     }
 

@@ -3804,6 +3804,11 @@ public partial class GameScene : SceneBase
             ccBtnImage2.SetActive(true);
             ccBtnImage2_Image.color = new Color(1f, 1f, 1f, 0f);
 
+            if (mSkillEffectIdle)
+            {
+                Destroy(mSkillEffectIdle);
+                Destroy(mSkillEffectReady);
+            }
             mSkillEffectIdle = YHUtils.Instantiate("Effect/ITO/UltimateSkill_idle", ccSkillBtnTransform);
             mSkillEffectReady = YHUtils.Instantiate("Effect/ITO/UltimateSkill_ready", ccSkillBtnTransform);
 

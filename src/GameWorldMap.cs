@@ -305,7 +305,7 @@ public class GameWorldMap : MonoBehaviour
 
             aiOffsetZ = hostPosZ + (CurrentAIWave == 1 ? aiGenerateGridHeight * 0.67f : (needAccelerate ? -aiGenerateGridHeight * 0.5f : aiGenerateGridHeight * (4 + i)));
 
-            Vector3 pos = new Vector3(GetAIPosX(aiMinX + counts[i] * width), 120f, aiOffsetZ);
+            Vector3 pos = new Vector3(GetAIPosX(aiMinX + counts[i % counts.Count] * width), 120f, aiOffsetZ);
 
             ai = aiList[i];
             AddAIOnRoad(ai, pos, needAccelerate);

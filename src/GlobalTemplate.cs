@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 public class GlobalTemplate
 {
@@ -28,7 +29,7 @@ public class GlobalTemplate
 
         msData.Clear();
 
-        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.None);
+        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < strLines.Length; ++i)
         {
             // %-%
@@ -39,7 +40,7 @@ public class GlobalTemplate
 
             sh.key = strFields[0];
 
-            float.TryParse(strFields[1], out sh.value);
+            float.TryParse(strFields[1], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.value);
 
             msData.Add(sh.key, sh);
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 public class HostTemplate
 {
@@ -43,7 +44,7 @@ public class HostTemplate
 
         msData.Clear();
 
-        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.None);
+        string[] strLines = sCSV.Split(new string[] { "%-%\n" }, System.StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < strLines.Length; ++i)
         {
             // %-%
@@ -68,15 +69,15 @@ public class HostTemplate
             sh.WF =strFields[4];
             sh.WB =strFields[5];
             sh.WT =strFields[6];
-            float.TryParse(strFields[7], out sh.HPScale);
-            float.TryParse(strFields[8], out sh.mcf_accelerate_sprintForce);
-            float.TryParse(strFields[9], out sh.mcf_accelerate_duration);
-            float.TryParse(strFields[10], out sh.mcf_idle_drive_rpm);
-            float.TryParse(strFields[11], out sh.mcf_accelerate_max_rpm);
-            float.TryParse(strFields[12], out sh.mcf_max_rpm);
-            float.TryParse(strFields[13], out sh.mcf_max_motorTorque);
-            float.TryParse(strFields[14], out sh.mcf_accelerate_max_motorTorque);
-            float.TryParse(strFields[15], out sh.mcf_max_brakeTorque);
+            float.TryParse(strFields[7], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.HPScale);
+            float.TryParse(strFields[8], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.mcf_accelerate_sprintForce);
+            float.TryParse(strFields[9], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.mcf_accelerate_duration);
+            float.TryParse(strFields[10], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.mcf_idle_drive_rpm);
+            float.TryParse(strFields[11], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.mcf_accelerate_max_rpm);
+            float.TryParse(strFields[12], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.mcf_max_rpm);
+            float.TryParse(strFields[13], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.mcf_max_motorTorque);
+            float.TryParse(strFields[14], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.mcf_accelerate_max_motorTorque);
+            float.TryParse(strFields[15], NumberStyles.Float, CultureInfo.InvariantCulture, out sh.mcf_max_brakeTorque);
 
             msData.Add(sh.key, sh);
         }

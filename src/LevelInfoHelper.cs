@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 
@@ -20,7 +21,7 @@ public class LevelInfoHelper : Helpers
         if(p != null)
         {
             string[] tValues = p.Box.Split(new char[] { ',' });
-            curRatio = float.Parse(tValues[0]);
+            curRatio = float.Parse(tValues[0], CultureInfo.InvariantCulture);
             curRatio = curRatio>=100f?0f:curRatio;
         }
         else
@@ -29,7 +30,7 @@ public class LevelInfoHelper : Helpers
         }
 		
 		string[] tValuesNext = c.Box.Split(new char[] { ',' });
-		nextRatio = float.Parse(tValuesNext[0]);
+		nextRatio = float.Parse(tValuesNext[0], CultureInfo.InvariantCulture);
 		boxTag = tValuesNext[1];
 		return nextRatio >= 100;
 	}

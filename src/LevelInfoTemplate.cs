@@ -36,7 +36,7 @@ public class LevelInfoTemplate
 		string[] array = LevelInfoTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
-		}, StringSplitOptions.None);
+		}, StringSplitOptions.RemoveEmptyEntries);
 		for (int i = 0; i < array.Length; i++)
 		{
 			string[] array2 = array[i].Split(new string[]

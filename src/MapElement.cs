@@ -46,9 +46,9 @@ public abstract class MapElement : MonoBehaviour
             ["px"] = transform.localPosition.x,
             ["py"] = transform.localPosition.y,
             ["pz"] = transform.localPosition.z,
-            ["rx"] = transform.eulerAngles.x,
-            ["ry"] = transform.eulerAngles.y,
-            ["rz"] = transform.eulerAngles.z,
+            ["rx"] = transform.localEulerAngles.x,
+            ["ry"] = transform.localEulerAngles.y,
+            ["rz"] = transform.localEulerAngles.z,
             ["sx"] = transform.localScale.x,
             ["sy"] = transform.localScale.y,
             ["sz"] = transform.localScale.z

@@ -35,9 +35,12 @@ public class MapElementAnimated : MapElement
             ["px"] = transform.localPosition.x,
             ["py"] = transform.localPosition.y,
             ["pz"] = transform.localPosition.z,
-            ["rx"] = Mathf.RoundToInt(transform.localEulerAngles.x),
-            ["ry"] = Mathf.RoundToInt(transform.localEulerAngles.y),
-            ["rz"] = Mathf.RoundToInt(transform.localEulerAngles.z),
+            ["rx"] = (double)Mathf.RoundToInt(transform.localEulerAngles.x),
+            ["ry"] = (double)Mathf.RoundToInt(transform.localEulerAngles.y),
+            ["rz"] = (double)Mathf.RoundToInt(transform.localEulerAngles.z),
+            ["sx"] = transform.localScale.x,
+            ["sy"] = transform.localScale.y,
+            ["sz"] = transform.localScale.z,
         };
     }
 

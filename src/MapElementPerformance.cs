@@ -61,9 +61,9 @@ public class MapElementPerformance : MapElement
         data["py"] = transform.localPosition.y;
         data["pz"] = transform.localPosition.z;
 
-        data["rx"] = transform.eulerAngles.x;
-        data["ry"] = transform.eulerAngles.y;
-        data["rz"] = transform.eulerAngles.z;
+        data["rx"] = transform.localEulerAngles.x;
+        data["ry"] = transform.localEulerAngles.y;
+        data["rz"] = transform.localEulerAngles.z;
 
         data["sx"] = transform.localScale.x;
         data["sy"] = transform.localScale.y;

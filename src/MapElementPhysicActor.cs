@@ -75,9 +75,9 @@ public class MapElementPhysicActor : MapElement
         data["py"] = transform.localPosition.y;
         data["pz"] = transform.localPosition.z;
 
-        data["rx"] = (double)transform.eulerAngles.x;
-        data["ry"] = (double)transform.eulerAngles.y;
-        data["rz"] = (double)transform.eulerAngles.z;
+        data["rx"] = (double)transform.localEulerAngles.x;
+        data["ry"] = (double)transform.localEulerAngles.y;
+        data["rz"] = (double)transform.localEulerAngles.z;
 
         data["sx"] = transform.localScale.x;
         data["sy"] = transform.localScale.y;

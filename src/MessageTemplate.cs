@@ -25,7 +25,7 @@ public class MessageTemplate
 		string[] array = MessageTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
-		}, StringSplitOptions.None);
+		}, StringSplitOptions.RemoveEmptyEntries);
 		for (int i = 0; i < array.Length; i++)
 		{
 			string[] array2 = array[i].Split(new string[]

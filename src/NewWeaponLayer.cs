@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using System;
+using System.Globalization;
 
 public class NewWeaponLayer : PopupPanel {
 	#region QuickAccess
@@ -976,7 +977,7 @@ public class NewWeaponLayer : PopupPanel {
 
 	float GetMaxFloat(string str) {
 		string[] subs = str.Split (',');
-		return float.Parse (subs [subs.Length - 1]);
+		return float.Parse (subs [subs.Length - 1], CultureInfo.InvariantCulture);
 	}
 
 	void OnCloseBtnClicked() {

@@ -141,7 +141,7 @@ using UnityEngine.UI;
         {
             if (mTouched == true)
             {
-			
+                mMainScrollRect.OnEndDrag(eventData);
 				if (onClick != null && mClickable == true)
 				{
 					onClick();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class SigninTemplate
 {
@@ -32,7 +33,7 @@ public class SigninTemplate
 		string[] array = SigninTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
-		}, StringSplitOptions.None);
+		}, StringSplitOptions.RemoveEmptyEntries);
 		for (int i = 0; i < array.Length; i++)
 		{
 			string[] array2 = array[i].Split(new string[]
@@ -80,8 +81,8 @@ public class SigninTemplate
 			}
 			int.TryParse(array2[4], out signinTemplate.coinRewardCount);
 			int.TryParse(array2[5], out signinTemplate.gemRewardCount);
-			float.TryParse(array2[6], out signinTemplate.iconScale);
-			float.TryParse(array2[7], out signinTemplate.yOffset);
+			float.TryParse(array2[6], NumberStyles.Float, CultureInfo.InvariantCulture, out signinTemplate.iconScale);
+			float.TryParse(array2[7], NumberStyles.Float, CultureInfo.InvariantCulture, out signinTemplate.yOffset);
 			SigninTemplate.msData.Add(signinTemplate.key, signinTemplate);
 		}
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class SoundTemplate
 {
@@ -27,7 +28,7 @@ public class SoundTemplate
 		string[] array = SoundTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
-		}, StringSplitOptions.None);
+		}, StringSplitOptions.RemoveEmptyEntries);
 		for (int i = 0; i < array.Length; i++)
 		{
 			string[] array2 = array[i].Split(new string[]
@@ -37,8 +38,8 @@ public class SoundTemplate
 			SoundTemplate soundTemplate = new SoundTemplate();
 			soundTemplate.key = array2[0];
 			soundTemplate.ClipPath = array2[1];
-			float.TryParse(array2[2], out soundTemplate.Delay);
-			float.TryParse(array2[3], out soundTemplate.volume);
+			float.TryParse(array2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.Delay);
+			float.TryParse(array2[3], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.volume);
 			bool.TryParse(array2[4], out soundTemplate.IsLoop);
 			SoundTemplate.msData.Add(soundTemplate.key, soundTemplate);
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class SpecificTemplate
@@ -26,7 +27,7 @@ public class SpecificTemplate
 		string[] array = SpecificTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
-		}, StringSplitOptions.None);
+		}, StringSplitOptions.RemoveEmptyEntries);
 		for (int i = 0; i < array.Length; i++)
 		{
 			string[] array2 = array[i].Split(new string[]
@@ -39,12 +40,12 @@ public class SpecificTemplate
 			{
 				','
 			});
-			specificTemplate.pos = new Vector3(float.Parse(array3[0]), float.Parse(array3[1]), float.Parse(array3[2]));
+			specificTemplate.pos = new Vector3(float.Parse(array3[0], CultureInfo.InvariantCulture), float.Parse(array3[1], CultureInfo.InvariantCulture), float.Parse(array3[2], CultureInfo.InvariantCulture));
 			array3 = array2[2].Split(new char[]
 			{
 				','
 			});
-			specificTemplate.scale = new Vector3(float.Parse(array3[0]), float.Parse(array3[1]), float.Parse(array3[2]));
+			specificTemplate.scale = new Vector3(float.Parse(array3[0], CultureInfo.InvariantCulture), float.Parse(array3[1], CultureInfo.InvariantCulture), float.Parse(array3[2], CultureInfo.InvariantCulture));
 			SpecificTemplate.msData.Add(specificTemplate.key, specificTemplate);
 		}
 	}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 public abstract class WeaponHelper : MonoBehaviour {
     public static T Create<T>(Transform trans, CarStuffTemplate info, GameObject io, float carPower, bool isHost) where T : WeaponHelper
@@ -75,7 +76,7 @@ public abstract class WeaponHelper : MonoBehaviour {
         s = s.Replace("(", string.Empty);
         s = s.Replace(")", string.Empty);
         string[] _parms = s.Split(',');
-        return new Vector3(float.Parse(_parms[0]), float.Parse(_parms[1]), float.Parse(_parms[2]));
+        return new Vector3(float.Parse(_parms[0], CultureInfo.InvariantCulture), float.Parse(_parms[1], CultureInfo.InvariantCulture), float.Parse(_parms[2], CultureInfo.InvariantCulture));
     }
 
     public float GetFloat(string s, int idx)
@@ -83,9 +84,9 @@ public abstract class WeaponHelper : MonoBehaviour {
         string[] _parms = s.Split(',');
         if(idx >= _parms.Length)
         {
-            return float.Parse(_parms[_parms.Length - 1]);
+            return float.Parse(_parms[_parms.Length - 1], CultureInfo.InvariantCulture);
         }
-        return float.Parse(_parms[idx - 1]);
+        return float.Parse(_parms[idx - 1], CultureInfo.InvariantCulture);
     }
 
     public float GetAPByPower(string s, int idx)

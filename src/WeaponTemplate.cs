@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class WeaponTemplate
 {
@@ -47,7 +48,7 @@ public class WeaponTemplate
 		string[] array = WeaponTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
-		}, StringSplitOptions.None);
+		}, StringSplitOptions.RemoveEmptyEntries);
 		for (int i = 0; i < array.Length; i++)
 		{
 			string[] array2 = array[i].Split(new string[]
@@ -84,8 +85,8 @@ public class WeaponTemplate
 			int.TryParse(array2[9], out weaponTemplate.UnlockType);
 			int.TryParse(array2[10], out weaponTemplate.UnlockCost);
 			weaponTemplate.UpgradeCost = array2[11];
-			float.TryParse(array2[12], out weaponTemplate.TargetRaidus);
-			float.TryParse(array2[13], out weaponTemplate.ResumeTime);
+			float.TryParse(array2[12], NumberStyles.Float, CultureInfo.InvariantCulture, out weaponTemplate.TargetRaidus);
+			float.TryParse(array2[13], NumberStyles.Float, CultureInfo.InvariantCulture, out weaponTemplate.ResumeTime);
 			weaponTemplate.AddtionTime = array2[14];
 			weaponTemplate.Duration = array2[15];
 			weaponTemplate.CD = array2[16];

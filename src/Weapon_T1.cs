@@ -43,7 +43,7 @@ public class Weapon_T1 : MonoBehaviour
 
     void Update()
     {
-        if (BeAttackedCar)
+        if (BeAttackedCar && Open)
         {
             mUpdateTime += Time.deltaTime;
             if(mUpdateTime > CD)

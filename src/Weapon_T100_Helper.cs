@@ -30,7 +30,10 @@ public class Weapon_T100_Helper : WeaponHelper
     }
     public override void DisabledHelper()
     {
-        mWeapon.enabled = false;
+        if (mWeapon)
+        {
+            mWeapon.enabled = false;
+        }
         base.DisabledHelper();
     }
 

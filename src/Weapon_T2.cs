@@ -62,6 +62,7 @@ public class Weapon_T2 : MonoBehaviour
 
     private void Update()
     {
+        BeAttackCars.RemoveAll(c => c.die);
         if (BeAttackCars.Count > 0)
         {
             mUpdateTime += Time.deltaTime;

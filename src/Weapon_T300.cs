@@ -35,10 +35,11 @@ public class Weapon_T300 : MonoBehaviour
             if (mUpdateTime > CD)
             {
                 mUpdateTime -= CD;
+                Car target = BeAttackedCar;
                 AttackOnAnimation(() =>
                 {
-                    BeAttackedCar.BeAttacked(AP, mWeaponHelper, Vector3.zero, string.Empty, true);
-                    if (BeAttackedCar.die)
+                    target.BeAttacked(AP, mWeaponHelper, Vector3.zero, string.Empty, true);
+                    if (target.die)
                     {
                         BeAttackedCar = null;
                     }

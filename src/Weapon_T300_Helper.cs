@@ -115,14 +115,15 @@ public class Weapon_T300_Helper : WeaponHelper
                 GameManager.getInstance().PlayEffect(WeaponSound.FireEffect);
             GameManager.getInstance().PlayITOEffect(mTemplate.FireEffect, FirePos, 2).localRotation = Quaternion.Euler(FirePosRotate);
 
-            Transform missile = GameManager.getInstance().PlayITOEffect(mTemplate.MissileEffect, mWeapon.BeAttackedCar.transform, 0.5f);
+            Car target = mWeapon.BeAttackedCar;
+            Transform missile = GameManager.getInstance().PlayITOEffect(mTemplate.MissileEffect, target.transform, 0.5f);
             missile.position = FirePos.position;
             missile.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() =>
             {
                 if (IsHost && WeaponSound.HitEffect != string.Empty)
                     GameManager.getInstance().PlayEffect(WeaponSound.HitEffect);
-                Transform effect = GameManager.getInstance().PlayITOEffect(mTemplate.HitEffect, mWeapon.BeAttackedCar.transform.parent, 3);
-                effect.position = mWeapon.BeAttackedCar.transform.position;
+                Transform effect = GameManager.getInstance().PlayITOEffect(mTemplate.HitEffect, target.transform.parent, 3);
+                effect.position = target.transform.position;
                 callback();
             });
         }

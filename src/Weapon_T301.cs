@@ -36,13 +36,14 @@ public class Weapon_T301 : MonoBehaviour
             if (mUpdateTime > CD)
             {
                 mUpdateTime -= CD;
+                Car target = BeAttackedCar;
 
                 for (int i = 0; i < AttackCount; i++)
                 {
                     AttackOnAnimation(() =>
                     {
-                        BeAttackedCar.BeAttacked(AP, mWeaponHelper, Vector3.zero, string.Empty, true);
-                        if (BeAttackedCar.die)
+                        target.BeAttacked(AP, mWeaponHelper, Vector3.zero, string.Empty, true);
+                        if (target.die)
                             BeAttackedCar = null;
                     }, i);
                 }

@@ -81,7 +81,7 @@ public class Weapon_T302_Helper : WeaponHelper
 
     void DropOneBoom(DelegateHelper.DelegateVector3 callback)
     {
-        if (BoomCount < 0)
+        if (BoomCount <= 0)
             return;
         BoomCount--;
         if (BoomCount <= 0) DoClose();

@@ -37,10 +37,11 @@ public class Weapon_T331 : MonoBehaviour
 			if (mUpdateTime > CD)
 			{
 				mUpdateTime -= CD;
+				Car target = BeAttackedCar;
 				this.AttackOnAnimation(delegate ()
 				{
-					BeAttackedCar.BeAttacked(AP, mWeaponHelper, Vector3.zero, string.Empty, true);
-					if (BeAttackedCar.die)
+					target.BeAttacked(AP, mWeaponHelper, Vector3.zero, string.Empty, true);
+					if (target.die)
 					{
 						BeAttackedCar = null;
 					}

@@ -66,14 +66,15 @@ public class Weapon_T331_Helper : WeaponHelper
         if (mWeapon.BeAttackedCar)
         {
             GameManager.getInstance().PlayWeaponEffect(mTemplate.FireEffect, FirePos, 2f).localEulerAngles = FirePosRotate;
-            Transform EffTrans = GameManager.getInstance().PlayWeaponEffect(mTemplate.MissileEffect, mWeapon.BeAttackedCar.transform, 0f);
+            Car target = mWeapon.BeAttackedCar;
+            Transform EffTrans = GameManager.getInstance().PlayWeaponEffect(mTemplate.MissileEffect, target.transform, 0f);
             EffTrans.position = FirePos.position;
             EffTrans.DOLocalMove(new Vector3(0f, 1.3f, 0f), 0.3f, false).OnComplete(delegate ()
             {
 				if (WeaponSound.HitEffect != string.Empty) {
                     GameManager.getInstance().PlayEffect(WeaponSound.HitEffect);
                 }
-                Transform tmpEff = GameManager.getInstance().PlayWeaponEffect(mTemplate.HitEffect, mWeapon.BeAttackedCar.transform, 3f);
+                Transform tmpEff = GameManager.getInstance().PlayWeaponEffect(mTemplate.HitEffect, target.transform, 3f);
                 tmpEff.position = EffTrans.position;
                 callback();
                 GameObject.Destroy(EffTrans.gameObject);

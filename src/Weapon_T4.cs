@@ -40,7 +40,10 @@ public class Weapon_T4 : MonoBehaviour
         {
             return;
         }
-        if (IsStayAttack) {
+        if (IsStayAttack && !BeAttackedCar.die) {
+            return;
+        }
+        if (other.transform.GetComponentInParent<Car>().die) {
             return;
         }
         Debug.Log("Enter:"+ other.gameObject.name);

@@ -59,6 +59,10 @@ public class Weapon_T6 : MonoBehaviour
         {
             return;
         }
+        if (BeAttackedCar && other.GetComponentInParent<Car>() != BeAttackedCar)
+        {
+            return;
+        }
         BeAttackedCar = null;
         if (Open && InAttackState)
         {

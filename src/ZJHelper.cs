@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 
@@ -22,7 +23,7 @@ public class ZJHelper : Helpers
 		s = s.Replace("(",string.Empty);
 		s = s.Replace(")",string.Empty);
 		string[] pos = s.Split(new char[] { ',' });
-		return new Vector3(float.Parse(pos[0]),float.Parse(pos[1]),float.Parse(pos[2]));
+		return new Vector3(float.Parse(pos[0], CultureInfo.InvariantCulture),float.Parse(pos[1], CultureInfo.InvariantCulture),float.Parse(pos[2], CultureInfo.InvariantCulture));
 	}
 
 	public static Color ConvertColor(string colorString)
@@ -142,18 +143,18 @@ public class ZJHelper : Helpers
 	public static Color GetColorByString(string str)
 	{
 		string[] strArray = str.Split(new char[] { '_' });
-		float tR = float.Parse(strArray[0]);
-		float tG = float.Parse(strArray[1]);
-		float tB = float.Parse(strArray[2]);
+		float tR = float.Parse(strArray[0], CultureInfo.InvariantCulture);
+		float tG = float.Parse(strArray[1], CultureInfo.InvariantCulture);
+		float tB = float.Parse(strArray[2], CultureInfo.InvariantCulture);
 		return new Color(tR/255f,tG/255f,tB/255f);
 	}
 
 	public static Vector3 GetVector3ByString(string str)
 	{
 		string[] strArray = str.Split(new char[] { '_' });
-		float tR = float.Parse(strArray[0]);
-		float tG = float.Parse(strArray[1]);
-		float tB = float.Parse(strArray[2]);
+		float tR = float.Parse(strArray[0], CultureInfo.InvariantCulture);
+		float tG = float.Parse(strArray[1], CultureInfo.InvariantCulture);
+		float tB = float.Parse(strArray[2], CultureInfo.InvariantCulture);
 		return new Vector3(tR,tG,tB);
 	}
 

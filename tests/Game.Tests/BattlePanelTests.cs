@@ -1,6 +1,9 @@
 using System;
+using System.IO;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 // The battle panels (DieLayer, TrialLayer, GameSetting, HomeSetting), driven as the player drives them: created as
@@ -154,5 +157,43 @@ public class BattlePanelTests : GameTest
         Assert.True(GameApplication.Instance.AdsDisable);
         Assert.Null(GameObject.Find("RemoveAdsBtn"));
         Assert.Null(GameObject.Find("RestoreBtn"));
+    }
+
+    [Fact]
+    public void AFullBoxsWeaponIsFreeTheFirstTimeThenOfferedForAVideo()
+    {
+        Func<string> intro = () =>
+        {
+            FinishLayer.Create(uiRoot, LevelInfoTemplate.Tem("L0001"), LevelInfoTemplate.Tem("L0002"), 0, () => { }, () => { });
+            string text = GameObject.Find("AdsIntroLabel").GetComponent<Text>().text;
+            UnityEngine.Object.Destroy(GameObject.Find("FinishLayer(Clone)"));
+            Engine.Step();
+            return text;
+        };
+        Assert.Equal(StringTemplate.Tem("@TrialPop05").text, intro());
+        Assert.Equal(StringTemplate.Tem("@4011").text, intro());
+    }
+
+    [Fact]
+    public void ARewardAdTheRemoteSettingsTurnOffIsNotWatched()
+    {
+        JsonNode ads = JsonNode.Parse(File.ReadAllText(Path.Combine(Engine.ResourcesRoot, "AdsControl", "Ads.json")));
+        ads["ad_reward_game_continue"]["state"] = 0;
+        string remote = Path.GetTempFileName();
+        File.WriteAllText(remote, ads.ToJsonString());
+        YHApplicationImp.RemoteFile = remote;
+        try
+        {
+            StartGame();
+            int watched = 0;
+            int notWatched = 0;
+            GameManager.getInstance().ShowRewardAd(GameManager.eAdsTag.ad_reward_game_continue, () => watched++, () => notWatched++);
+            Assert.Equal(0, watched);
+            Assert.Equal(1, notWatched);
+        }
+        finally
+        {
+            File.Delete(remote);
+        }
     }
 }

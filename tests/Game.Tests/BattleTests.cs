@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -112,6 +113,12 @@ public class BattleTests : GameTest
         PointerInput.Drag(new Vector2(Screen.width * 2f, 0f));
         Engine.RunSeconds(2f);
         Assert.InRange(Host.transform.position.x, 4f, 6f); // stopped by the wall of the 12 m road
+
+        // A slight yaw and roll to the left (angles just under 360) stand: only past 10 degrees is the car set straight.
+        Host.transform.eulerAngles = new Vector3(0f, -5f, -5f);
+        Engine.Step();
+        Assert.InRange(Host.transform.eulerAngles.y, 350f, 359.9f);
+        Assert.InRange(Host.transform.eulerAngles.z, 350f, 359.9f);
     }
 
     [Fact]
@@ -161,9 +168,43 @@ public class BattleTests : GameTest
         Engine.RunSeconds(1f);
         Assert.Equal(hp, ai.HP);
 
+        Weapon_T300 sniper = Host.GetComponentInChildren<Weapon_T300>();
+        bool fired = false;
+        sniper.AttackOnAnimation += hit => fired = true;
         PointerInput.Up(); // the finger lifted without a drag fires the skill
-        Engine.RunSeconds(3f);
-        Assert.True(ai.HP < hp);
+        Assert.True(RunUntil(() => fired, 3f));
+        Host.GetComponentInChildren<Weapon_T300_Helper>().DoClose(); // the skill ends with its missile in flight: it still hits
+        Engine.RunSeconds(0.5f);
+        Assert.Equal(hp - sniper.AP, ai.HP);
+    }
+
+    [Fact]
+    public void TheShotgunsPelletsInFlightWhenTheSkillEndsStillHitTheirTarget()
+    {
+        TutorialsDone();
+        StartLevel(1, "0_0_2");
+        Press();
+        Car ai = NearestAI();
+        Assert.True(RunUntil(() => World.GetNearestCarAI() == ai, 13f));
+        Weapon_T301 shotgun = Host.GetComponentInChildren<Weapon_T301>();
+        int fired = 0;
+        shotgun.AttackOnAnimation += (hit, idx) => DOTween.Sequence().AppendInterval(idx * 0.4f).AppendCallback(() => fired++);
+        float hp = ai.HP;
+        Engine.RunSeconds(1f);
+        PointerInput.Up();
+        Assert.True(RunUntil(() => fired == 2, 3f));
+        Host.GetComponentInChildren<Weapon_T301_Helper>().DoClose(); // the second pellet is in flight
+        Engine.RunSeconds(0.5f);
+        Assert.Equal(hp - 2 * shotgun.AP, ai.HP);
+    }
+
+    [Fact]
+    public void AWaveOfMoreAICarsThanLanesIsPlacedWhole()
+    {
+        StartLevel(1, "0_0_0");
+        World.aiGenerateWidthSegments = 1; // one lane for the two cars of the second wave
+        World.InitAIWave();
+        Assert.Equal(3, AIsOnRoad().Length);
     }
 
     [Fact]
@@ -275,6 +316,91 @@ public class BattleTests : GameTest
     {
         ai.transform.position = new Vector3(ai.transform.position.x, 0f, HostZ + distance);
         ai.mainRigidbody.velocity = Host.mainRigidbody.velocity;
+    }
+
+    // The two cars of level 1's second wave, brought onto the road.
+    static Car[] SecondWave()
+    {
+        Car[] first = AIsOnRoad();
+        World.InitAIWave();
+        return AIsOnRoad().Except(first).ToArray();
+    }
+
+    // An AI car held beside the host (the host kept at x -2, clear of the road items): x 3.8 m to its right is in the
+    // right side weapon's zone only, 2.6 m in its attack area too.
+    static void Hold(Car ai, float x, float z)
+    {
+        SteerTo(-2f);
+        ai.transform.position = Host.transform.position + new Vector3(x, 0f, z);
+        ai.mainRigidbody.velocity = Host.mainRigidbody.velocity;
+    }
+
+    [Theory]
+    [InlineData("0_1_0")] // the shuriken launcher (Weapon_T2)
+    [InlineData("0_3_0")] // the hammer (Weapon_T4)
+    public void ASideWeaponTurnsToTheNextCarInItsAttackAreaWhenItsTargetIsWreckedThere(string weapons)
+    {
+        TutorialsDone();
+        StartLevel(1, weapons);
+        Press();
+        Engine.RunSeconds(2f);
+        Car[] two = SecondWave();
+        Action<float> hold = x =>
+        {
+            Hold(two[0], x, 1.2f);
+            Hold(two[1], x, -1.2f);
+        };
+        RunUntil(() => false, 0.5f, () => hold(3.8f)); // the zone opens the weapon
+        float[] full = two.Select(c => c.HP).ToArray();
+        Car target = null;
+        Assert.True(RunUntil(() => (target = two.Where((c, i) => c.HP < full[i]).FirstOrDefault()) != null, 5f, () => hold(2.6f)));
+        Car next = two.Single(c => c != target);
+        float hp = next.HP;
+        target.BeAttacked(target.HP, null, Vector3.zero, string.Empty, false); // wrecked by other damage, still in the area
+        Assert.True(RunUntil(() => next.HP < hp, 5f, () => hold(2.6f)));
+    }
+
+    [Fact]
+    public void ThePistonKeepsItsTargetWhenAnotherCarLeavesItsAttackArea()
+    {
+        TutorialsDone();
+        StartLevel(1, "0_4_0");
+        Press();
+        Engine.RunSeconds(2f);
+        Car[] two = SecondWave();
+        Car other = two[0];
+        Car target = two[1];
+        // The first car comes alongside (the zone opens the piston), the second comes in beside it and is the target.
+        RunUntil(() => false, 0.5f, () => { Hold(other, 2.6f, 2.5f); Hold(target, 2.6f, -10f); });
+        RunUntil(() => false, 0.1f, () => { Hold(other, 2.6f, 2.5f); Hold(target, 2.6f, 0f); });
+        float hp = target.HP;
+        Assert.True(RunUntil(() => target.HP < hp, 5f, () => { Hold(other, 2.6f, 10f); Hold(target, 2.6f, 0f); })); // the first leaves
+    }
+
+    [Fact]
+    public void AWreckedCarsFrontPieceWithoutAttackGoesDownWithIt()
+    {
+        WeaponTemplate.Tem("W0102").AP = "0"; // a piece that only adds HP and power
+        TutorialsDone();
+        StartLevel(1, "2_0_0");
+        Press();
+        Engine.RunSeconds(1f);
+        Host.BeAttacked(Host.HP, null, Vector3.zero, string.Empty, true);
+        Assert.True(RunUntil(() => Program.Find("ContinueBtn") != null, 5f));
+    }
+
+    [Fact]
+    public void Level2sMapElementsWriteWhatTheyReadBack()
+    {
+        StartLevel(2, "0_0_0");
+        foreach (MapElement e in Engine.ActiveComponents<MapElement>().Where(e => !e.NotToJson))
+        {
+            Vector3 p = e.transform.localPosition;
+            Vector3 r = e.transform.localEulerAngles;
+            Vector3 s = e.transform.localScale;
+            e.Serialize(e.ToJson());
+            Assert.True(p == e.transform.localPosition && r == e.transform.localEulerAngles && s == e.transform.localScale, e.name);
+        }
     }
 
     [Fact]

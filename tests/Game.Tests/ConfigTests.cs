@@ -40,10 +40,15 @@ public class ConfigTests : GameTest
                 File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
             }
             File.WriteAllText(Path.Combine(dir, "StringTemplate_Japanese.txt"), "@3001%^%レベル {0}");
+            File.WriteAllText(Path.Combine(dir, "StringTemplate_ChineseTraditional.txt"), "@3001%^%關卡 {0}");
             Engine.ResourcesRoot = dir;
             CultureInfo.CurrentUICulture = new CultureInfo("ja-JP");
             ConfigManager.Reset();
             Assert.Equal("レベル {0}", StringTemplate.Tem("@3001").text);
+            CultureInfo.CurrentUICulture = new CultureInfo("zh-TW");
+            ConfigManager.onLanguageConvert = null; // ConfigManager's own choice, without the conversion the app adds at its start
+            ConfigManager.Reset();
+            Assert.Equal("關卡 {0}", StringTemplate.Tem("@3001").text);
         }
         finally
         {
@@ -60,13 +65,31 @@ public class ConfigTests : GameTest
         StoreTemplate.SetSerializeCsv("X1%^%0%^%1%^%NOPE,");
         Assert.Equal(new WeaponTemplate[] { null }, StoreTemplate.Tem("X1").WeaponList);
 
-        // A trailing row separator leaves an empty row whose columns are missing.
+        // A trailing row separator adds no row, and an empty table has none.
         StoreTemplate.SetSerializeCsv("X1%^%0%^%1%^%%-%\n");
-        Assert.Throws<IndexOutOfRangeException>(() => StoreTemplate.Dic());
+        Assert.Equal(new[] { "X1" }, StoreTemplate.Dic().Keys);
+        MessageTemplate.SetSerializeCsv(string.Empty);
+        Assert.Empty(MessageTemplate.Dic());
 
         // Keys are unique.
         StoreTemplate.SetSerializeCsv("X1%^%0%^%1%^%%-%\nX1%^%0%^%2%^%");
         Assert.Throws<ArgumentException>(() => StoreTemplate.Dic());
+    }
+
+    [Fact]
+    public void UnderACommaDecimalCultureTheTablesAndTheCarsWeaponsReadTheirDotDecimals()
+    {
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        ConfigManager.Reset();
+        Assert.Equal(0.3f, GlobalTemplate.Tem("Car_horizontal_sensitivity").value);
+        Assert.Equal(0.6f, AITemplate.Tem("A0001").waitScale);
+        Assert.True(new Vector3(0f, 2.5f, 0f) == BloodGrooveTemplate.Tem("B0001").pos);
+        Assert.Equal(0.5f, WeaponTemplate.Tem("W0101").ResumeTime);
+        Assert.True(new Vector3(0f, 0.5f, 2.5f) == ZJHelper.GetVector3("(0,0.5,2.5)"));
+
+        PlayerPrefs.SetString("UsedCarStuffs_001", "1_0_0");
+        StartGame();
+        Assert.Equal(0.5f, GameManager.getInstance().GetGameWorld().GetHost().GetComponentInChildren<Weapon_T1>().CD);
     }
 
     [Fact]

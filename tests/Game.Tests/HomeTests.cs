@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,13 @@ public class HomeTests : GameTest
         Assert.Equal(string.Format(StringTemplate.Tem("@3001").text, 1), Program.Find("LevelNameLabel").GetComponent<UnityEngine.UI.Text>().text);
         Assert.InRange(GameManager.getInstance().GetGameWorld().length, 1f, 100000f);
         Assert.True(Program.Find("FullScreenEvent") != null);
+
+        // The first start counts as the first 24 hours of play; a player who first played two days ago is past them.
+        Assert.True(GameManager.isPlayIn24hours);
+        PlayerPrefs.SetString("__first_launch_ticks__", DateTime.Now.AddDays(-2).Ticks.ToString());
+        GameManager.Clear();
+        GameManager.getInstance();
+        Assert.False(GameManager.isPlayIn24hours);
     }
 
     [Fact]
@@ -29,6 +37,14 @@ public class HomeTests : GameTest
         Tap("FRItem");
         Assert.Equal(2, CarStuffsHelper.GetLevel(fr));
         Assert.Equal(1000 - cost, GameManager.getInstance().GetCashCount());
+
+        // The side weapon sits on both sides, each counting half: the car gains one level's HP step.
+        Car host = GameManager.getInstance().GetGameWorld().GetHost();
+        WeaponHelper side = host.GetComponentsInChildren<WeaponHelper>().First(w => w.mTemplate == CarStuffsHelper.GetUsedLRTemplate().Weapon);
+        float hp = host.HP;
+        float sideHP = side.HP;
+        Tap("LRItem");
+        Assert.Equal(hp + side.HP - sideHP, host.HP);
     }
 
     [Fact]
