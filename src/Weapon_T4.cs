@@ -43,11 +43,12 @@ public class Weapon_T4 : MonoBehaviour
         if (IsStayAttack && !BeAttackedCar.die) {
             return;
         }
-        if (other.transform.GetComponentInParent<Car>().die) {
+        Car car = other.transform.GetComponentInParent<Car>();
+        if (car.die) {
             return;
         }
         Debug.Log("Enter:"+ other.gameObject.name);
-        BeAttackedCar = other.transform.GetComponentInParent<Car>();
+        BeAttackedCar = car;
         IsStayAttack = true;
         mUpdateTime = CD;
         if (TutorialHelper.GetLRState() == false)

@@ -326,8 +326,8 @@ public class BattleTests : GameTest
         return AIsOnRoad().Except(first).ToArray();
     }
 
-    // An AI car held beside the host (the host kept at x -2, clear of the road items): x 3.8 m to its right is in the
-    // right side weapon's zone only, 2.6 m in its attack area too.
+    // An AI car held beside the host (the host kept at x -2, clear of the road items), x metres to its right: at 3.8 it
+    // reaches the right side weapon's zone, at 2.6 its attack area too.
     static void Hold(Car ai, float x, float z)
     {
         SteerTo(-2f);
