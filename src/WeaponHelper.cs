@@ -123,63 +123,63 @@ public class WeaponHelperUtils
 
     public static WeaponHelper Create(int type, Transform t, CarStuffTemplate info, GameObject io, float carPower, bool isHost)
     {
-        WeaponHelper A = null;
+        WeaponHelper helper = null;
         if (type == 1)
         {
-            A = WeaponHelper.Create<Weapon_T1_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T1_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 2)
         {
-            A = WeaponHelper.Create<Weapon_T2_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T2_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 3)
         {
-            A = WeaponHelper.Create<Weapon_T3_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T3_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 4)
         {
-            A = WeaponHelper.Create<Weapon_T4_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T4_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 6)
         {
-            A = WeaponHelper.Create<Weapon_T6_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T6_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 100)
         {
-            A = WeaponHelper.Create<Weapon_T100_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T100_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 200)
         {
-            A = WeaponHelper.Create<Weapon_T200_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T200_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 230)
         {
-            A = WeaponHelper.Create<Weapon_T230_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T230_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 300)
         {
-            A = WeaponHelper.Create<Weapon_T300_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T300_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 301)
         {
-            A = WeaponHelper.Create<Weapon_T301_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T301_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 302)
         {
-            A = WeaponHelper.Create<Weapon_T302_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T302_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 330)
         {
-            A = WeaponHelper.Create<Weapon_T330_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T330_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 331)
         {
-            A = WeaponHelper.Create<Weapon_T331_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T331_Helper>(t, info, io, carPower, isHost);
         }
         else if (type == 332)
         {
-            A = WeaponHelper.Create<Weapon_T332_Helper>(t, info, io, carPower, isHost);
+            helper = WeaponHelper.Create<Weapon_T332_Helper>(t, info, io, carPower, isHost);
         }
-        return A;
+        return helper;
     }
 }
