@@ -137,8 +137,8 @@ public class Weapon_T2_Helper : WeaponHelper
             tempT.localRotation = Quaternion.Euler(FireRotates[0]);
         }
         Transform Hit = GameManager.getInstance().PlayITOEffect(mTemplate.HitEffect, beAttackCar.transform, 2);
-        var Hit_EndPosition = new Ray(FirePoss[0].position, new Vector3(0, 0, 1));
-        if (Physics.Raycast(Hit_EndPosition, out var hitInfo, 10, LayerMask.GetMask("CarBody")))
+        var hitRay = new Ray(FirePoss[0].position, new Vector3(0, 0, 1));
+        if (Physics.Raycast(hitRay, out var hitInfo, 10, LayerMask.GetMask("CarBody")))
         {
             Hit.position = hitInfo.point;
         }

@@ -140,8 +140,8 @@ public class Weapon_T3_Helper : WeaponHelper
             tempT.localRotation = Quaternion.Euler(IsLeft ? FireRotates[0] : FireRotates[1]);
         }
         Transform Hit = GameManager.getInstance().PlayITOEffect(mTemplate.HitEffect, beAttackCar.transform, 2);
-        var Hit_EndPosition = new Ray(FirePoss[0].position, IsLeft ? new Vector3(-1, 0, 0) : new Vector3(1, 0, 0));
-        if (Physics.Raycast(Hit_EndPosition, out var hitInfo, 10, LayerMask.GetMask("CarBody")))
+        var hitRay = new Ray(FirePoss[0].position, IsLeft ? new Vector3(-1, 0, 0) : new Vector3(1, 0, 0));
+        if (Physics.Raycast(hitRay, out var hitInfo, 10, LayerMask.GetMask("CarBody")))
         {
             Hit.position = hitInfo.point;
         }
