@@ -104,15 +104,15 @@ public class Weapon_T6 : MonoBehaviour
 
     void CheckAttackPoint()
     {
-        bool condition = false;
+        bool isAttack = false;
         if (IsLeft ? CheckPoint.position.x < BeAttackedCar.transform.position.x : CheckPoint.position.x > BeAttackedCar.transform.position.x)
         {
             if (Mathf.Abs(CheckPoint.position.z - BeAttackedCar.transform.position.z) <= 1f)
             {
-                condition = Math.Abs(CheckPoint.position.y - BeAttackedCar.transform.position.y) <= 0.5f;
+                isAttack = Math.Abs(CheckPoint.position.y - BeAttackedCar.transform.position.y) <= 0.5f;
             }
         }
-        if (condition)
+        if (isAttack)
         {
             AttackOnce = false;
             BeAttackedCar.BeAttacked(AP, mWeaponHelper, Vector3.zero, string.Empty, true);
