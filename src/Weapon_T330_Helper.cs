@@ -92,12 +92,12 @@ public class Weapon_T330_Helper : WeaponHelper
         obj.transform.parent = GameManager.getInstance().RootParent3D;
         obj.AddComponent<BoxCollider>();
         obj.layer = LayerMask.NameToLayer("ExplosionStuffs");
-        Rigidbody rider = obj.AddComponent<Rigidbody>();
-        rider.drag = 0.3f;
-        rider.mass = 200;
-        rider.interpolation = RigidbodyInterpolation.Interpolate;
-        rider.velocity = mHost.mainRigidbody.velocity * 1.3f;
-        rider.AddForceAtPosition(pushForce, GameManager.getInstance().RootParent3D.localToWorldMatrix.MultiplyPoint(pushPoint), ForceMode.VelocityChange);
+        Rigidbody rigidbody = obj.AddComponent<Rigidbody>();
+        rigidbody.drag = 0.3f;
+        rigidbody.mass = 200;
+        rigidbody.interpolation = RigidbodyInterpolation.Interpolate;
+        rigidbody.velocity = mHost.mainRigidbody.velocity * 1.3f;
+        rigidbody.AddForceAtPosition(pushForce, GameManager.getInstance().RootParent3D.localToWorldMatrix.MultiplyPoint(pushPoint), ForceMode.VelocityChange);
     }
 
     void DoMeltComplete(GameObject obj, float melt, float delay, System.Action cb)
