@@ -950,9 +950,9 @@ public class NewWeaponLayer : PopupPanel {
 	StoreTemplate mStoreTemplate;
 	Action mStoreBtnCallback;
 	void Awake() {
-		foreach (Text component in GetComponentsInChildren<Text>()) {
-			if(component.name.StartsWith("@")) {
-				component.text = StringTemplate.Tem(component.name).text;
+		foreach (Text label in GetComponentsInChildren<Text>()) {
+			if(label.name.StartsWith("@")) {
+				label.text = StringTemplate.Tem(label.name).text;
 			}
 		}
 		ccCloseBtn_CustomButton.onClick += OnCloseBtnClicked;

@@ -36,9 +36,9 @@ public class RatePanel : PopupPanel {
 	Action<bool> mResultCallback;
 
 	void Awake() {
-		foreach (Text component in GetComponentsInChildren<Text>()) {
-			if(component.name.StartsWith("@")) {
-				component.text = StringTemplate.Tem(component.name).text;
+		foreach (Text label in GetComponentsInChildren<Text>()) {
+			if(label.name.StartsWith("@")) {
+				label.text = StringTemplate.Tem(label.name).text;
 			}
 		}
 		ccRateLikeBtn_CustomButton.onClick += OnLikeBtnClicked;

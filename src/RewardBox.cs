@@ -42,9 +42,9 @@ public class RewardBox : PopupPanel {
 	Action mCloseCallback;
 
 	void Awake() {
-		foreach (Text component in GetComponentsInChildren<Text>()) {
-			if(component.name.StartsWith("@")) {
-				component.text = StringTemplate.Tem(component.name).text;
+		foreach (Text label in GetComponentsInChildren<Text>()) {
+			if(label.name.StartsWith("@")) {
+				label.text = StringTemplate.Tem(label.name).text;
 			}
 		}
 		ccRewardBoxClaimBtn_CustomButton.onClick += OnClaimBtnClicked;

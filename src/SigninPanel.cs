@@ -56,9 +56,9 @@ public class SigninPanel : PopupPanel {
 	bool mClaiming;
 
 	void Awake() {
-		foreach (Text component in GetComponentsInChildren<Text>()) {
-			if(component.name.StartsWith("@")) {
-				component.text = StringTemplate.Tem(component.name).text;
+		foreach (Text label in GetComponentsInChildren<Text>()) {
+			if(label.name.StartsWith("@")) {
+				label.text = StringTemplate.Tem(label.name).text;
 			}
 		}
 		ccSigninClaimBtn_CustomButton.onClick += OnClaimBtnClicked;
