@@ -1470,7 +1470,7 @@ public partial class CarScene : SceneBase
 //此场景显示车的信息，可供玩家自由选择车的配置（如：武器、子弹等）
 public partial class CarScene : SceneBase
 {
-    int mCount;
+    int mCarCount;
     int mTrueUseIndex;//实际使用的编号
     int mShowCarIndex;//显示的编号
     List<Image> mCarPageIndexImages = new List<Image>();//底部页码
@@ -1517,7 +1517,7 @@ public partial class CarScene : SceneBase
         CarRootPosition = ccCarRootTransform.localPosition;
         AttributeMaxHP = GlobalTemplate.Tem("AttributeMaxHP").value;
         AttributeMaxPower = GlobalTemplate.Tem("AttributeMaxPower").value;
-        mCount = (int)GlobalTemplate.Tem("CarCount").value;//车辆个数
+        mCarCount = (int)GlobalTemplate.Tem("CarCount").value;//车辆个数
         ccFullScreenEvent_UGUIEvent.onPointerDown += OnTouchScreenBegin;
         ccFRBtn_CustomButton.onClick += OnFRBtnClicked;
         ccLRBtn_CustomButton.onClick += OnLRBtnClicked;
@@ -1532,16 +1532,16 @@ public partial class CarScene : SceneBase
         RefreshCurrencyCount();
         PageIndexCur = 1;//初始化、默认进来显示的是【1左右装备】界面
         PageIndexPre = 1;
-        foreach (var method in ItemManager.Instance.wfrInfos)
-            ccFRScrollView_ScrollRectSwapperGrid.Add(method, true);
+        foreach (var info in ItemManager.Instance.wfrInfos)
+            ccFRScrollView_ScrollRectSwapperGrid.Add(info, true);
         ccFRScrollView_ScrollRectSwapperGrid.onCreateCellItem += CreateFRItem;
         ccFRScrollView_ScrollRectSwapperGrid.ExcuteUpdate();
-        foreach (var method in ItemManager.Instance.wlrInfos)
-            ccLRScrollView_ScrollRectSwapperGrid.Add(method, true);
+        foreach (var info in ItemManager.Instance.wlrInfos)
+            ccLRScrollView_ScrollRectSwapperGrid.Add(info, true);
         ccLRScrollView_ScrollRectSwapperGrid.onCreateCellItem += CreateLRItem;
         ccLRScrollView_ScrollRectSwapperGrid.ExcuteUpdate();
-        foreach (var method in ItemManager.Instance.wtInfos)
-            ccTScrollView_ScrollRectSwapperGrid.Add(method, true);
+        foreach (var info in ItemManager.Instance.wtInfos)
+            ccTScrollView_ScrollRectSwapperGrid.Add(info, true);
         ccTScrollView_ScrollRectSwapperGrid.onCreateCellItem += CreateTItem;
         ccTScrollView_ScrollRectSwapperGrid.ExcuteUpdate();
         mTrueUseIndex = CarIndexHelper.GetUsed(false);
@@ -1576,7 +1576,7 @@ public partial class CarScene : SceneBase
         LeftArrow.GetComponent<Image>().sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Game, "store_slide_left");
         LeftArrow.GetComponent<CustomButton>().onClick += OnLeftArrowClicked;
         Image tImg = null;
-        for (int i = 0; i < mCount; i++)
+        for (int i = 0; i < mCarCount; i++)
         {
             tImg = YHUtils.Instantiate("UI/Prefabs/CarScene/CarPageIndex", ccCarPageLayerTransform).GetComponent<Image>();
             mCarPageIndexImages.Add(tImg);
@@ -1595,8 +1595,8 @@ public partial class CarScene : SceneBase
         }
         LeftArrow.GetComponent<CanvasGroup>().alpha = mShowCarIndex > 1 ? 1 : 0;
         LeftArrow.GetComponent<Image>().raycastTarget = mShowCarIndex > 1;
-        RightArrow.GetComponent<CanvasGroup>().alpha = mShowCarIndex < mCount ? 1 : 0;
-        RightArrow.GetComponent<Image>().raycastTarget = mShowCarIndex < mCount;
+        RightArrow.GetComponent<CanvasGroup>().alpha = mShowCarIndex < mCarCount ? 1 : 0;
+        RightArrow.GetComponent<Image>().raycastTarget = mShowCarIndex < mCarCount;
         if (isManual && EnterByLocateCarIndex > 0)
         {
             EnterByLocateCarIndex = 0;
@@ -2283,7 +2283,7 @@ public partial class CarScene : SceneBase
 		{ 
 				
 				float offset = (ped.position.x - mLastTouchScreenPosX) * (ccCanvas_RectTransform.rect.width / Screen.width) * 0.003f;   
-				float s = offset < 0 ? -1 : 1;
+				float sign = offset < 0 ? -1 : 1;
 				float baseScale = 0.15f;
 				float factor = 0.15f;       
 				offset = Mathf.Abs(offset);
@@ -2291,7 +2291,7 @@ public partial class CarScene : SceneBase
 				{       
 						offset = baseScale + factor - factor / (1 + offset - baseScale);       
 				}     
-				return offset * s;
+				return offset * sign;
 		}
 		
 		private void OnTouchScreenBegin(PointerEventData ped)                    
@@ -2310,10 +2310,10 @@ public partial class CarScene : SceneBase
 				ccCarRootTransform.DOKill();
 				ccCarRootTransform.localPosition = CarRootPosition + new Vector3(0, 0, offset);           
 				
-				bool flag = Mathf.Abs(offset) > 0.2f && 
+				bool turnPage = Mathf.Abs(offset) > 0.2f && 
 					(offset > 0 && mShowCarIndex > 1||
-					offset < 0 && mShowCarIndex < mCount);
-				if (flag)       
+					offset < 0 && mShowCarIndex < mCarCount);
+				if (turnPage)       
 				{  
 						ccFullScreenEvent_UGUIEvent.onDrag -= OnDragScreen;
 						ccFullScreenEvent_UGUIEvent.onPointerUp -= OnTouchScreenEnd;
@@ -2339,9 +2339,9 @@ public partial class CarScene : SceneBase
 				{
 						mShowCarIndex = 1;
 				}
-				else if (mShowCarIndex > mCount)
+				else if (mShowCarIndex > mCarCount)
 				{
-						mShowCarIndex = mCount;
+						mShowCarIndex = mCarCount;
 				}
 
 				RefreshCarPageLayer(true);   
