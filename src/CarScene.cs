@@ -2209,7 +2209,7 @@ public partial class CarScene : SceneBase
 				
 				ccHPCountLabel_Text.text = IsOpenCar ? EquipedHP.ToString() : "???";
 				ccHPUpPro_Image.fillAmount = 0;
-				ccHPCurPro_Image.fillAmount = (float)EquipedHP / (float)AttributeMaxHP;
+				ccHPCurPro_Image.fillAmount = EquipedHP / AttributeMaxHP;
 				ccHPDownPro_Image.fillAmount = 0;
 				
 				// Power
@@ -2218,7 +2218,7 @@ public partial class CarScene : SceneBase
 				ccGSCountLabel_Text.text = IsOpenCar ? EquipedPower.ToString() : "???";
 				
 				ccGSUpPro_Image.fillAmount = 0;
-				ccGSCurPro_Image.fillAmount = (float)EquipedPower / (float)AttributeMaxPower;
+				ccGSCurPro_Image.fillAmount = EquipedPower / AttributeMaxPower;
 				ccGSDownPro_Image.fillAmount = 0;
 		}
 
@@ -2230,8 +2230,8 @@ public partial class CarScene : SceneBase
 				{
 						ccHPUpIcon.SetActive(true);
 						ccHPUpIcon_Image.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Game, "store_attribute_up");
-						ccHPUpPro_Image.fillAmount = (float)newHP / (float)AttributeMaxHP;
-						ccHPCurPro_Image.fillAmount = (float)EquipedHP / (float)AttributeMaxHP;
+						ccHPUpPro_Image.fillAmount = newHP / AttributeMaxHP;
+						ccHPCurPro_Image.fillAmount = EquipedHP / AttributeMaxHP;
 						ccHPDownPro_Image.fillAmount = 0;
 				}
 				else if (newHP < EquipedHP)
@@ -2239,14 +2239,14 @@ public partial class CarScene : SceneBase
 						ccHPUpIcon.SetActive(true);
 						ccHPUpIcon_Image.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Game, "store_attribute_down");
 						ccHPUpPro_Image.fillAmount = 0;
-						ccHPCurPro_Image.fillAmount = (float)newHP / (float)AttributeMaxHP;
-						ccHPDownPro_Image.fillAmount = (float)EquipedHP / (float)AttributeMaxHP;
+						ccHPCurPro_Image.fillAmount = newHP / AttributeMaxHP;
+						ccHPDownPro_Image.fillAmount = EquipedHP / AttributeMaxHP;
 				}
 				else
 				{
 						ccHPUpIcon.SetActive(false);
 						ccHPUpPro_Image.fillAmount = 0;
-						ccHPCurPro_Image.fillAmount = (float)EquipedHP / (float)AttributeMaxHP;
+						ccHPCurPro_Image.fillAmount = EquipedHP / AttributeMaxHP;
 						ccHPDownPro_Image.fillAmount = 0;
 				}
 				ccHPCountLabel_Text.text = newHP.ToString();
@@ -2257,8 +2257,8 @@ public partial class CarScene : SceneBase
 				{
 						ccGSUpIcon.SetActive(true);
 						ccGSUpIcon_Image.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Game, "store_attribute_up");
-						ccGSUpPro_Image.fillAmount = (float)newPower / (float)AttributeMaxPower;
-						ccGSCurPro_Image.fillAmount = (float)EquipedPower / (float)AttributeMaxPower;
+						ccGSUpPro_Image.fillAmount = newPower / AttributeMaxPower;
+						ccGSCurPro_Image.fillAmount = EquipedPower / AttributeMaxPower;
 						ccGSDownPro_Image.fillAmount = 0;
 				}
 				else if (newPower < EquipedPower)
@@ -2266,14 +2266,14 @@ public partial class CarScene : SceneBase
 						ccGSUpIcon.SetActive(true);
 						ccGSUpIcon_Image.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Game, "store_attribute_down");
 						ccGSUpPro_Image.fillAmount = 0;
-						ccGSCurPro_Image.fillAmount = (float)newPower / (float)AttributeMaxPower;
-						ccGSDownPro_Image.fillAmount = (float)EquipedPower / (float)AttributeMaxPower;
+						ccGSCurPro_Image.fillAmount = newPower / AttributeMaxPower;
+						ccGSDownPro_Image.fillAmount = EquipedPower / AttributeMaxPower;
 				}
 				else
 				{
 						ccGSUpIcon.SetActive(false);
 						ccGSUpPro_Image.fillAmount = 0;
-						ccGSCurPro_Image.fillAmount = (float)EquipedPower / (float)AttributeMaxPower;
+						ccGSCurPro_Image.fillAmount = EquipedPower / AttributeMaxPower;
 						ccGSDownPro_Image.fillAmount = 0;
 				}
 				ccGSCountLabel_Text.text = newPower.ToString();
