@@ -2409,7 +2409,7 @@ public partial class CarScene : SceneBase
 		}
 }
 
-// THIS FILE IS AUTO GENERATED // (the used accessors that the generated fragments above lack)
+// The garage's saved positions, attribute maxima and page state, and the accessors of the nodes its code uses
 public partial class CarScene : SceneBase
 {
     Vector3 StateSavePosition;
