@@ -45,7 +45,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc game scene_ transform.</value>
 	public Transform ccGameScene_Transform {
 		get {
-			if ((UnityEngine.Object)mGameScene_Transform == (UnityEngine.Object)null)
+			if (mGameScene_Transform == null)
 				mGameScene_Transform = ccGameScene.GetComponent<Transform> ();
 			return mGameScene_Transform;
 		}
@@ -61,7 +61,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc game scene_ game scene.</value>
 	public GameScene ccGameScene_GameScene {
 		get {
-			if ((UnityEngine.Object)mGameScene_GameScene == (UnityEngine.Object)null)
+			if (mGameScene_GameScene == null)
 				mGameScene_GameScene = ccGameScene.GetComponent<GameScene> ();
 			return mGameScene_GameScene;
 		}
@@ -105,7 +105,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc canvas_ rect transform.</value>
 	public RectTransform ccCanvas_RectTransform {
 		get {
-			if ((UnityEngine.Object)mCanvas_RectTransform == (UnityEngine.Object)null)
+			if (mCanvas_RectTransform == null)
 				mCanvas_RectTransform = ccCanvas.GetComponent<RectTransform> ();
 			return mCanvas_RectTransform;
 		}
@@ -121,7 +121,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc canvas_ canvas.</value>
 	public Canvas ccCanvas_Canvas {
 		get {
-			if ((UnityEngine.Object)mCanvas_Canvas == (UnityEngine.Object)null)
+			if (mCanvas_Canvas == null)
 				mCanvas_Canvas = ccCanvas.GetComponent<Canvas> ();
 			return mCanvas_Canvas;
 		}
@@ -137,7 +137,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc canvas_ canvas scaler.</value>
 	public UnityEngine.UI.CanvasScaler ccCanvas_CanvasScaler {
 		get {
-			if ((UnityEngine.Object)mCanvas_CanvasScaler == (UnityEngine.Object)null)
+			if (mCanvas_CanvasScaler == null)
 				mCanvas_CanvasScaler = ccCanvas.GetComponent<UnityEngine.UI.CanvasScaler> ();
 			return mCanvas_CanvasScaler;
 		}
@@ -153,7 +153,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc canvas_ graphic raycaster.</value>
 	public UnityEngine.UI.GraphicRaycaster ccCanvas_GraphicRaycaster {
 		get {
-			if ((UnityEngine.Object)mCanvas_GraphicRaycaster == (UnityEngine.Object)null)
+			if (mCanvas_GraphicRaycaster == null)
 				mCanvas_GraphicRaycaster = ccCanvas.GetComponent<UnityEngine.UI.GraphicRaycaster> ();
 			return mCanvas_GraphicRaycaster;
 		}
@@ -197,7 +197,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc full screen event_ rect transform.</value>
 	public RectTransform ccFullScreenEvent_RectTransform {
 		get {
-			if ((UnityEngine.Object)mFullScreenEvent_RectTransform == (UnityEngine.Object)null)
+			if (mFullScreenEvent_RectTransform == null)
 				mFullScreenEvent_RectTransform = ccFullScreenEvent.GetComponent<RectTransform> ();
 			return mFullScreenEvent_RectTransform;
 		}
@@ -213,7 +213,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc full screen event_ canvas renderer.</value>
 	public CanvasRenderer ccFullScreenEvent_CanvasRenderer {
 		get {
-			if ((UnityEngine.Object)mFullScreenEvent_CanvasRenderer == (UnityEngine.Object)null)
+			if (mFullScreenEvent_CanvasRenderer == null)
 				mFullScreenEvent_CanvasRenderer = ccFullScreenEvent.GetComponent<CanvasRenderer> ();
 			return mFullScreenEvent_CanvasRenderer;
 		}
@@ -229,7 +229,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc full screen event_ image.</value>
 	public UnityEngine.UI.Image ccFullScreenEvent_Image {
 		get {
-			if ((UnityEngine.Object)mFullScreenEvent_Image == (UnityEngine.Object)null)
+			if (mFullScreenEvent_Image == null)
 				mFullScreenEvent_Image = ccFullScreenEvent.GetComponent<UnityEngine.UI.Image> ();
 			return mFullScreenEvent_Image;
 		}
@@ -245,7 +245,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc full screen event_ UGUI event.</value>
 	public UGUIEvent ccFullScreenEvent_UGUIEvent {
 		get {
-			if ((UnityEngine.Object)mFullScreenEvent_UGUIEvent == (UnityEngine.Object)null)
+			if (mFullScreenEvent_UGUIEvent == null)
 				mFullScreenEvent_UGUIEvent = ccFullScreenEvent.GetComponent<UGUIEvent> ();
 			return mFullScreenEvent_UGUIEvent;
 		}
@@ -289,7 +289,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc user interface root_ rect transform.</value>
 	public RectTransform ccUIRoot_RectTransform {
 		get {
-			if ((UnityEngine.Object)mUIRoot_RectTransform == (UnityEngine.Object)null)
+			if (mUIRoot_RectTransform == null)
 				mUIRoot_RectTransform = ccUIRoot.GetComponent<RectTransform> ();
 			return mUIRoot_RectTransform;
 		}
