@@ -3925,7 +3925,7 @@ public partial class GameScene : SceneBase
             {
                 HideUIs();
                 WeaponTrialHelper.SetLastPopLevelIndex();
-                TrialLayer DieLayerObj = TrialLayer.Create(
+                TrialLayer trialLayer = TrialLayer.Create(
                     ccTopLayerTransform,
                     mTrialWeaponTemplate,
                     1,
@@ -3953,7 +3953,7 @@ public partial class GameScene : SceneBase
                     {
                         ShowUIs();
                     }));
-                DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+                trialLayer.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
             }
         }
     }
@@ -4067,14 +4067,14 @@ public partial class GameScene : SceneBase
                     gainDiamondCount = 10;
                 }
             }
-            FinishLayer DieLayerObj = FinishLayer.Create(ccPopLayerTransform, mLevelInfoPre, mLevelInfoCur, gainDiamondCount,
+            FinishLayer finishLayer = FinishLayer.Create(ccPopLayerTransform, mLevelInfoPre, mLevelInfoCur, gainDiamondCount,
                 new Action(NextLevel), 
                 new Action(() =>
                 {
                     if (mTrialWeaponTemplate != null && IsUseTrialWeapon)
                     {
                         IsUseTrialWeapon = false;
-                        TrialLayer RestLayerObj = TrialLayer.Create(
+                        TrialLayer trialLayer = TrialLayer.Create(
                             ccTopLayerTransform,
                             mTrialWeaponTemplate,
                             2,
@@ -4094,7 +4094,7 @@ public partial class GameScene : SceneBase
                                     NextLevel();
                                 }));
                             }));
-                        RestLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+                        trialLayer.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
                     }
                     else
                     {
@@ -4104,7 +4104,7 @@ public partial class GameScene : SceneBase
                         }));
                     }
                 }));
-            DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eNormalFade);
+            finishLayer.doPanelClickedAction(PopupPanel.ShowAction.eNormalFade);
             ccTopLayer_CanvasGroup.DOFade(1, 0.3f);
         });
     }
@@ -4170,12 +4170,12 @@ public partial class GameScene : SceneBase
 
     void PopDieLayer()
     {
-        DieLayer DieLayerObj = DieLayer.Create(
+        DieLayer dieLayer = DieLayer.Create(
             ccUIRootTransform,
             new Action(RebornGame),
             new Action(RestartGameByDie)
             );
-        DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eNormalFade);
+        dieLayer.doPanelClickedAction(PopupPanel.ShowAction.eNormalFade);
     }
 
     void RebornGame()
@@ -4361,14 +4361,14 @@ public partial class GameScene : SceneBase
         StoreTemplate storeTemplate = CarStuffsHelper.GetOpenButLock(type);
         if (storeTemplate != null)
         {
-            NewWeaponLayer DieLayerObj = NewWeaponLayer.Create(
+            NewWeaponLayer newWeaponLayer = NewWeaponLayer.Create(
             ccTopLayerTransform,
             storeTemplate,
             new Action(() =>
             {
                 OnCarSceneBtnClicked();
             }));
-            DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+            newWeaponLayer.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
         }
     }
     #endregion
@@ -4420,18 +4420,18 @@ public partial class GameScene : SceneBase
     void OnSigninBtnClicked()
     {
         HideUIs();
-        SigninPanel DieLayerObj = SigninPanel.Create(ccUIRootTransform, new Action(() =>
+        SigninPanel signinPanel = SigninPanel.Create(ccUIRootTransform, new Action(() =>
         {
             ShowUIs();
         }));
-        DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+        signinPanel.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
     }
     #endregion
 
     #region 设置
     void OnHomeSettingBtnClicked()
     {
-        HomeSetting DieLayerObj = HomeSetting.Create(ccUIRootTransform, new Action(()=>
+        HomeSetting homeSetting = HomeSetting.Create(ccUIRootTransform, new Action(()=>
             {
                 GameManager.getInstance().IsFreeAll = true;
                 PlayerPrefs.SetInt("cheatingState", 1);
@@ -4442,13 +4442,13 @@ public partial class GameScene : SceneBase
                 GameManager.getInstance().IsCheatingSelectLevel = true;
                 RefreshCheatingSelectLevel();
             }));
-        DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+        homeSetting.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
     }
 
     void OnGameSettingBtnClicked()
     {
         PauseGame();
-        GameSetting DieLayerObj = GameSetting.Create(ccUIRootTransform, new Action(() =>
+        GameSetting gameSetting = GameSetting.Create(ccUIRootTransform, new Action(() =>
         {
             ResumeGame();
             RestartGameByPause();
@@ -4456,7 +4456,7 @@ public partial class GameScene : SceneBase
         {
             ResumeGame();
         }));
-        DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+        gameSetting.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
     }
 
     void PauseGame()
