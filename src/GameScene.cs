@@ -3793,8 +3793,8 @@ public partial class GameScene : SceneBase
         {
             ccSkillBtn.SetActive(true);
 
-            Image ccSkillBtn_Image = YHUtils.FindGameObjectByName(ccSkillBtn, "Image").GetComponent<Image>();
-            ccSkillBtn_Image.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icons, mHost.TopWeaponHelper.mTemplate.StoreIcon);
+            Image skillIcon = YHUtils.FindGameObjectByName(ccSkillBtn, "Image").GetComponent<Image>();
+            skillIcon.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icons, mHost.TopWeaponHelper.mTemplate.StoreIcon);
 
             SkillCanUse = false;
             ccSkillBtnProgress_Image.fillAmount = 0f;
@@ -4240,8 +4240,8 @@ public partial class GameScene : SceneBase
 
         if (!IsDragSkillBtn)
         {
-            Vector2 magnitude = mLastTouchScreenPoint - mBeginTouchScreenPoint;
-            float sqrMagnitude = magnitude.sqrMagnitude;
+            Vector2 dragOffset = mLastTouchScreenPoint - mBeginTouchScreenPoint;
+            float sqrMagnitude = dragOffset.sqrMagnitude;
             if (sqrMagnitude > 1500)
             {
                 OnSkillBtnDrag();
