@@ -4916,7 +4916,7 @@ public class FinishLayer : PopupPanel
         this.ccGNextBtn_CustomButton.onClick += OnGNextBtnClicked;
         this.ccNoThanksBtn_CustomButton.onClick += OnNoThanksBtnClicked;
 
-        LevelMarkLayer l = LevelMarkLayer.Create(this.ccLevelMarkTransform);
+        LevelMarkLayer.Create(this.ccLevelMarkTransform);
     }
 
     private void UpdatePanel()

@@ -4029,7 +4029,7 @@ public partial class GameScene : SceneBase
         {
             SampleSound2D.PlayEffect("1004");
             SampleSound2D.PlayEffect("1005");
-            GameObject tKongfetti2 = YHUtils.Instantiate("Effect/ITO/victory", ccMainCameraTransform);
+            YHUtils.Instantiate("Effect/ITO/victory", ccMainCameraTransform);
         });
     }
 
@@ -4376,7 +4376,7 @@ public partial class GameScene : SceneBase
     #region 关数
     void AddLevelMarkLayer()
     {
-        LevelMarkLayer levelMarkLayer = LevelMarkLayer.Create(ccLevelMarkTransform);
+        LevelMarkLayer.Create(ccLevelMarkTransform);
     }
     #endregion
 
