@@ -5213,15 +5213,15 @@ public class FinishLayer : PopupPanel
     {
         if (IsBox)
         {
-            float ov = CurRatio;
-            DOTween.To(() => ov, (a) =>
+            float shownRatio = CurRatio;
+            DOTween.To(() => shownRatio, (a) =>
             {
-                ov = a;
-                this.ccBLLabel_Text.text = string.Format("{0:F0}%", ov);
+                shownRatio = a;
+                this.ccBLLabel_Text.text = string.Format("{0:F0}%", shownRatio);
             }, NextRatio, 0.75f).SetUpdate(true).SetEase(Ease.OutSine).SetDelay(0.25f);
 
-            float fi = NextRatio / 100.0f;
-            this.ccBLCharge_Image.DOFillAmount(fi, 0.75f).SetUpdate(true).SetEase(Ease.OutSine).OnComplete(GiftActionDone).SetDelay(0.25f);
+            float fillAmount = NextRatio / 100.0f;
+            this.ccBLCharge_Image.DOFillAmount(fillAmount, 0.75f).SetUpdate(true).SetEase(Ease.OutSine).OnComplete(GiftActionDone).SetDelay(0.25f);
 
             if (!IsDiamond)
             {
@@ -5234,21 +5234,21 @@ public class FinishLayer : PopupPanel
         }
         else
         {
-            float ov = CurRatio;
-            DOTween.To(() => ov, (a) =>
+            float shownRatio = CurRatio;
+            DOTween.To(() => shownRatio, (a) =>
             {
-                ov = a;
-                this.ccCLLabel_Text.text = string.Format("{0:F0}%", ov);
+                shownRatio = a;
+                this.ccCLLabel_Text.text = string.Format("{0:F0}%", shownRatio);
             }, NextRatio, 0.75f).SetUpdate(true).SetEase(Ease.OutSine).SetDelay(0.25f);
 
-            float fi = NextRatio / 100.0f;
+            float fillAmount = NextRatio / 100.0f;
 
             if (!IsDiamond)
             {
                 SampleSound2D.PlayEffect("9033");
             }
 
-            this.ccCLCharge_Image.DOFillAmount(fi, 0.75f).SetUpdate(true).SetEase(Ease.OutSine).OnComplete(GiftActionDone).SetDelay(0.25f);
+            this.ccCLCharge_Image.DOFillAmount(fillAmount, 0.75f).SetUpdate(true).SetEase(Ease.OutSine).OnComplete(GiftActionDone).SetDelay(0.25f);
         }
     }
 
