@@ -4735,7 +4735,7 @@ public partial class GameScene : SceneBase
 
 }
 
-// THIS FILE IS AUTO GENERATED // (the used accessors that the generated fragments above lack)
+// Accessors of the further scene objects that the code above uses
 public partial class GameScene : SceneBase
 {
     public UnityEngine.UI.Text ccCarSceneBtnLabel_Text {
