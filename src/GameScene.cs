@@ -45,7 +45,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc game scene_ transform.</value>
 	public Transform ccGameScene_Transform {
 		get {
-			if ((UnityEngine.Object)mGameScene_Transform == (UnityEngine.Object)null)
+			if (mGameScene_Transform == null)
 				mGameScene_Transform = ccGameScene.GetComponent<Transform> ();
 			return mGameScene_Transform;
 		}
@@ -61,7 +61,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc game scene_ game scene.</value>
 	public GameScene ccGameScene_GameScene {
 		get {
-			if ((UnityEngine.Object)mGameScene_GameScene == (UnityEngine.Object)null)
+			if (mGameScene_GameScene == null)
 				mGameScene_GameScene = ccGameScene.GetComponent<GameScene> ();
 			return mGameScene_GameScene;
 		}
@@ -105,7 +105,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc canvas_ rect transform.</value>
 	public RectTransform ccCanvas_RectTransform {
 		get {
-			if ((UnityEngine.Object)mCanvas_RectTransform == (UnityEngine.Object)null)
+			if (mCanvas_RectTransform == null)
 				mCanvas_RectTransform = ccCanvas.GetComponent<RectTransform> ();
 			return mCanvas_RectTransform;
 		}
@@ -121,7 +121,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc canvas_ canvas.</value>
 	public Canvas ccCanvas_Canvas {
 		get {
-			if ((UnityEngine.Object)mCanvas_Canvas == (UnityEngine.Object)null)
+			if (mCanvas_Canvas == null)
 				mCanvas_Canvas = ccCanvas.GetComponent<Canvas> ();
 			return mCanvas_Canvas;
 		}
@@ -137,7 +137,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc canvas_ canvas scaler.</value>
 	public UnityEngine.UI.CanvasScaler ccCanvas_CanvasScaler {
 		get {
-			if ((UnityEngine.Object)mCanvas_CanvasScaler == (UnityEngine.Object)null)
+			if (mCanvas_CanvasScaler == null)
 				mCanvas_CanvasScaler = ccCanvas.GetComponent<UnityEngine.UI.CanvasScaler> ();
 			return mCanvas_CanvasScaler;
 		}
@@ -153,7 +153,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc canvas_ graphic raycaster.</value>
 	public UnityEngine.UI.GraphicRaycaster ccCanvas_GraphicRaycaster {
 		get {
-			if ((UnityEngine.Object)mCanvas_GraphicRaycaster == (UnityEngine.Object)null)
+			if (mCanvas_GraphicRaycaster == null)
 				mCanvas_GraphicRaycaster = ccCanvas.GetComponent<UnityEngine.UI.GraphicRaycaster> ();
 			return mCanvas_GraphicRaycaster;
 		}
@@ -197,7 +197,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc full screen event_ rect transform.</value>
 	public RectTransform ccFullScreenEvent_RectTransform {
 		get {
-			if ((UnityEngine.Object)mFullScreenEvent_RectTransform == (UnityEngine.Object)null)
+			if (mFullScreenEvent_RectTransform == null)
 				mFullScreenEvent_RectTransform = ccFullScreenEvent.GetComponent<RectTransform> ();
 			return mFullScreenEvent_RectTransform;
 		}
@@ -213,7 +213,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc full screen event_ canvas renderer.</value>
 	public CanvasRenderer ccFullScreenEvent_CanvasRenderer {
 		get {
-			if ((UnityEngine.Object)mFullScreenEvent_CanvasRenderer == (UnityEngine.Object)null)
+			if (mFullScreenEvent_CanvasRenderer == null)
 				mFullScreenEvent_CanvasRenderer = ccFullScreenEvent.GetComponent<CanvasRenderer> ();
 			return mFullScreenEvent_CanvasRenderer;
 		}
@@ -229,7 +229,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc full screen event_ image.</value>
 	public UnityEngine.UI.Image ccFullScreenEvent_Image {
 		get {
-			if ((UnityEngine.Object)mFullScreenEvent_Image == (UnityEngine.Object)null)
+			if (mFullScreenEvent_Image == null)
 				mFullScreenEvent_Image = ccFullScreenEvent.GetComponent<UnityEngine.UI.Image> ();
 			return mFullScreenEvent_Image;
 		}
@@ -245,7 +245,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc full screen event_ UGUI event.</value>
 	public UGUIEvent ccFullScreenEvent_UGUIEvent {
 		get {
-			if ((UnityEngine.Object)mFullScreenEvent_UGUIEvent == (UnityEngine.Object)null)
+			if (mFullScreenEvent_UGUIEvent == null)
 				mFullScreenEvent_UGUIEvent = ccFullScreenEvent.GetComponent<UGUIEvent> ();
 			return mFullScreenEvent_UGUIEvent;
 		}
@@ -289,7 +289,7 @@ public partial class GameScene : SceneBase
 	/// <value>The cc user interface root_ rect transform.</value>
 	public RectTransform ccUIRoot_RectTransform {
 		get {
-			if ((UnityEngine.Object)mUIRoot_RectTransform == (UnityEngine.Object)null)
+			if (mUIRoot_RectTransform == null)
 				mUIRoot_RectTransform = ccUIRoot.GetComponent<RectTransform> ();
 			return mUIRoot_RectTransform;
 		}
@@ -3793,8 +3793,8 @@ public partial class GameScene : SceneBase
         {
             ccSkillBtn.SetActive(true);
 
-            Image ccSkillBtn_Image = YHUtils.FindGameObjectByName(ccSkillBtn, "Image").GetComponent<Image>();
-            ccSkillBtn_Image.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icons, mHost.TopWeaponHelper.mTemplate.StoreIcon);
+            Image skillIcon = YHUtils.FindGameObjectByName(ccSkillBtn, "Image").GetComponent<Image>();
+            skillIcon.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icons, mHost.TopWeaponHelper.mTemplate.StoreIcon);
 
             SkillCanUse = false;
             ccSkillBtnProgress_Image.fillAmount = 0f;
@@ -3925,7 +3925,7 @@ public partial class GameScene : SceneBase
             {
                 HideUIs();
                 WeaponTrialHelper.SetLastPopLevelIndex();
-                TrialLayer DieLayerObj = TrialLayer.Create(
+                TrialLayer trialLayer = TrialLayer.Create(
                     ccTopLayerTransform,
                     mTrialWeaponTemplate,
                     1,
@@ -3953,7 +3953,7 @@ public partial class GameScene : SceneBase
                     {
                         ShowUIs();
                     }));
-                DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+                trialLayer.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
             }
         }
     }
@@ -4029,7 +4029,7 @@ public partial class GameScene : SceneBase
         {
             SampleSound2D.PlayEffect("1004");
             SampleSound2D.PlayEffect("1005");
-            GameObject tKongfetti2 = YHUtils.Instantiate("Effect/ITO/victory", ccMainCameraTransform);
+            YHUtils.Instantiate("Effect/ITO/victory", ccMainCameraTransform);
         });
     }
 
@@ -4067,14 +4067,14 @@ public partial class GameScene : SceneBase
                     gainDiamondCount = 10;
                 }
             }
-            FinishLayer DieLayerObj = FinishLayer.Create(ccPopLayerTransform, mLevelInfoPre, mLevelInfoCur, gainDiamondCount,
+            FinishLayer finishLayer = FinishLayer.Create(ccPopLayerTransform, mLevelInfoPre, mLevelInfoCur, gainDiamondCount,
                 new Action(NextLevel), 
                 new Action(() =>
                 {
                     if (mTrialWeaponTemplate != null && IsUseTrialWeapon)
                     {
                         IsUseTrialWeapon = false;
-                        TrialLayer RestLayerObj = TrialLayer.Create(
+                        TrialLayer trialLayer = TrialLayer.Create(
                             ccTopLayerTransform,
                             mTrialWeaponTemplate,
                             2,
@@ -4094,7 +4094,7 @@ public partial class GameScene : SceneBase
                                     NextLevel();
                                 }));
                             }));
-                        RestLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+                        trialLayer.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
                     }
                     else
                     {
@@ -4104,7 +4104,7 @@ public partial class GameScene : SceneBase
                         }));
                     }
                 }));
-            DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eNormalFade);
+            finishLayer.doPanelClickedAction(PopupPanel.ShowAction.eNormalFade);
             ccTopLayer_CanvasGroup.DOFade(1, 0.3f);
         });
     }
@@ -4170,12 +4170,12 @@ public partial class GameScene : SceneBase
 
     void PopDieLayer()
     {
-        DieLayer DieLayerObj = DieLayer.Create(
+        DieLayer dieLayer = DieLayer.Create(
             ccUIRootTransform,
             new Action(RebornGame),
             new Action(RestartGameByDie)
             );
-        DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eNormalFade);
+        dieLayer.doPanelClickedAction(PopupPanel.ShowAction.eNormalFade);
     }
 
     void RebornGame()
@@ -4240,8 +4240,8 @@ public partial class GameScene : SceneBase
 
         if (!IsDragSkillBtn)
         {
-            Vector2 magnitude = mLastTouchScreenPoint - mBeginTouchScreenPoint;
-            float sqrMagnitude = magnitude.sqrMagnitude;
+            Vector2 dragOffset = mLastTouchScreenPoint - mBeginTouchScreenPoint;
+            float sqrMagnitude = dragOffset.sqrMagnitude;
             if (sqrMagnitude > 1500)
             {
                 OnSkillBtnDrag();
@@ -4361,14 +4361,14 @@ public partial class GameScene : SceneBase
         StoreTemplate storeTemplate = CarStuffsHelper.GetOpenButLock(type);
         if (storeTemplate != null)
         {
-            NewWeaponLayer DieLayerObj = NewWeaponLayer.Create(
+            NewWeaponLayer newWeaponLayer = NewWeaponLayer.Create(
             ccTopLayerTransform,
             storeTemplate,
             new Action(() =>
             {
                 OnCarSceneBtnClicked();
             }));
-            DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+            newWeaponLayer.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
         }
     }
     #endregion
@@ -4376,7 +4376,7 @@ public partial class GameScene : SceneBase
     #region 关数
     void AddLevelMarkLayer()
     {
-        LevelMarkLayer levelMarkLayer = LevelMarkLayer.Create(ccLevelMarkTransform);
+        LevelMarkLayer.Create(ccLevelMarkTransform);
     }
     #endregion
 
@@ -4420,18 +4420,18 @@ public partial class GameScene : SceneBase
     void OnSigninBtnClicked()
     {
         HideUIs();
-        SigninPanel DieLayerObj = SigninPanel.Create(ccUIRootTransform, new Action(() =>
+        SigninPanel signinPanel = SigninPanel.Create(ccUIRootTransform, new Action(() =>
         {
             ShowUIs();
         }));
-        DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+        signinPanel.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
     }
     #endregion
 
     #region 设置
     void OnHomeSettingBtnClicked()
     {
-        HomeSetting DieLayerObj = HomeSetting.Create(ccUIRootTransform, new Action(()=>
+        HomeSetting homeSetting = HomeSetting.Create(ccUIRootTransform, new Action(()=>
             {
                 GameManager.getInstance().IsFreeAll = true;
                 PlayerPrefs.SetInt("cheatingState", 1);
@@ -4442,13 +4442,13 @@ public partial class GameScene : SceneBase
                 GameManager.getInstance().IsCheatingSelectLevel = true;
                 RefreshCheatingSelectLevel();
             }));
-        DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+        homeSetting.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
     }
 
     void OnGameSettingBtnClicked()
     {
         PauseGame();
-        GameSetting DieLayerObj = GameSetting.Create(ccUIRootTransform, new Action(() =>
+        GameSetting gameSetting = GameSetting.Create(ccUIRootTransform, new Action(() =>
         {
             ResumeGame();
             RestartGameByPause();
@@ -4456,7 +4456,7 @@ public partial class GameScene : SceneBase
         {
             ResumeGame();
         }));
-        DieLayerObj.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
+        gameSetting.doPanelClickedAction(PopupPanel.ShowAction.eFadeAndScale);
     }
 
     void PauseGame()
@@ -4735,7 +4735,7 @@ public partial class GameScene : SceneBase
 
 }
 
-// THIS FILE IS AUTO GENERATED // (the used accessors that the generated fragments above lack)
+// Accessors of the further scene objects that the code above uses
 public partial class GameScene : SceneBase
 {
     public UnityEngine.UI.Text ccCarSceneBtnLabel_Text {
