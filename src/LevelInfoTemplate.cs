@@ -33,38 +33,38 @@ public class LevelInfoTemplate
 		LevelInfoTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		LevelInfoTemplate.msData.Clear();
-		string[] array = LevelInfoTemplate.sCSV.Split(new string[]
+		string[] strLines = LevelInfoTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			LevelInfoTemplate levelInfoTemplate = new LevelInfoTemplate();
-			levelInfoTemplate.key = array2[0];
-			levelInfoTemplate.JsonName = array2[1];
-			levelInfoTemplate.TireEffectName = array2[2];
-			levelInfoTemplate.TraceEffectName = array2[3];
-			levelInfoTemplate.AIs = array2[4];
-			levelInfoTemplate.SpecificType = array2[5];
-			levelInfoTemplate.AIsDirection = array2[6];
-			levelInfoTemplate.SkyBox = array2[7];
-			levelInfoTemplate.FogColor = array2[8];
-			levelInfoTemplate.LevelType = array2[9];
-			string[] array3 = array2[10].Split(new char[]
+			levelInfoTemplate.key = strFields[0];
+			levelInfoTemplate.JsonName = strFields[1];
+			levelInfoTemplate.TireEffectName = strFields[2];
+			levelInfoTemplate.TraceEffectName = strFields[3];
+			levelInfoTemplate.AIs = strFields[4];
+			levelInfoTemplate.SpecificType = strFields[5];
+			levelInfoTemplate.AIsDirection = strFields[6];
+			levelInfoTemplate.SkyBox = strFields[7];
+			levelInfoTemplate.FogColor = strFields[8];
+			levelInfoTemplate.LevelType = strFields[9];
+			string[] urgentTaskKeys = strFields[10].Split(new char[]
 			{
 				','
 			});
-			for (int j = 0; j < array3.Length; j++)
+			for (int j = 0; j < urgentTaskKeys.Length; j++)
 			{
-				if (array3[j] != string.Empty)
+				if (urgentTaskKeys[j] != string.Empty)
 				{
 					levelInfoTemplate.UrgentTaskList.Add(UrgentTaskTemplate.Tem(new object[]
 					{
-						array3[j]
+						urgentTaskKeys[j]
 					}));
 				}
 			}
@@ -72,7 +72,7 @@ public class LevelInfoTemplate
 			{
 				levelInfoTemplate.UrgentTask = levelInfoTemplate.UrgentTaskList[0];
 			}
-			levelInfoTemplate.Box = array2[11];
+			levelInfoTemplate.Box = strFields[11];
 			LevelInfoTemplate.msData.Add(levelInfoTemplate.key, levelInfoTemplate);
 		}
 	}

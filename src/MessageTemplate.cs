@@ -22,29 +22,29 @@ public class MessageTemplate
 		MessageTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		MessageTemplate.msData.Clear();
-		string[] array = MessageTemplate.sCSV.Split(new string[]
+		string[] strLines = MessageTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			MessageTemplate messageTemplate = new MessageTemplate();
-			messageTemplate.key = array2[0];
-			string[] array3 = array2[1].Split(new char[]
+			messageTemplate.key = strFields[0];
+			string[] textKeys = strFields[1].Split(new char[]
 			{
 				','
 			});
-			for (int j = 0; j < array3.Length; j++)
+			for (int j = 0; j < textKeys.Length; j++)
 			{
-				if (array3[j] != string.Empty)
+				if (textKeys[j] != string.Empty)
 				{
 					messageTemplate.textList.Add(StringTemplate.Tem(new object[]
 					{
-						array3[j]
+						textKeys[j]
 					}));
 				}
 			}

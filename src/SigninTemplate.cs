@@ -30,30 +30,30 @@ public class SigninTemplate
 		SigninTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		SigninTemplate.msData.Clear();
-		string[] array = SigninTemplate.sCSV.Split(new string[]
+		string[] strLines = SigninTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			SigninTemplate signinTemplate = new SigninTemplate();
-			signinTemplate.key = array2[0];
-			signinTemplate.icon = array2[1];
-			string[] array3 = array2[2].Split(new char[]
+			signinTemplate.key = strFields[0];
+			signinTemplate.icon = strFields[1];
+			string[] weaponKeys = strFields[2].Split(new char[]
 			{
 				','
 			});
-			for (int j = 0; j < array3.Length; j++)
+			for (int j = 0; j < weaponKeys.Length; j++)
 			{
-				if (array3[j] != string.Empty)
+				if (weaponKeys[j] != string.Empty)
 				{
 					signinTemplate.weaponRewardList.Add(WeaponTemplate.Tem(new object[]
 					{
-						array3[j]
+						weaponKeys[j]
 					}));
 				}
 			}
@@ -61,17 +61,17 @@ public class SigninTemplate
 			{
 				signinTemplate.weaponReward = signinTemplate.weaponRewardList[0];
 			}
-			string[] array4 = array2[3].Split(new char[]
+			string[] carKeys = strFields[3].Split(new char[]
 			{
 				','
 			});
-			for (int k = 0; k < array4.Length; k++)
+			for (int k = 0; k < carKeys.Length; k++)
 			{
-				if (array4[k] != string.Empty)
+				if (carKeys[k] != string.Empty)
 				{
 					signinTemplate.carRewardList.Add(CarTemplate.Tem(new object[]
 					{
-						array4[k]
+						carKeys[k]
 					}));
 				}
 			}
@@ -79,10 +79,10 @@ public class SigninTemplate
 			{
 				signinTemplate.carReward = signinTemplate.carRewardList[0];
 			}
-			int.TryParse(array2[4], out signinTemplate.coinRewardCount);
-			int.TryParse(array2[5], out signinTemplate.gemRewardCount);
-			float.TryParse(array2[6], NumberStyles.Float, CultureInfo.InvariantCulture, out signinTemplate.iconScale);
-			float.TryParse(array2[7], NumberStyles.Float, CultureInfo.InvariantCulture, out signinTemplate.yOffset);
+			int.TryParse(strFields[4], out signinTemplate.coinRewardCount);
+			int.TryParse(strFields[5], out signinTemplate.gemRewardCount);
+			float.TryParse(strFields[6], NumberStyles.Float, CultureInfo.InvariantCulture, out signinTemplate.iconScale);
+			float.TryParse(strFields[7], NumberStyles.Float, CultureInfo.InvariantCulture, out signinTemplate.yOffset);
 			SigninTemplate.msData.Add(signinTemplate.key, signinTemplate);
 		}
 	}

@@ -25,22 +25,22 @@ public class SoundTemplate
 		SoundTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		SoundTemplate.msData.Clear();
-		string[] array = SoundTemplate.sCSV.Split(new string[]
+		string[] strLines = SoundTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			SoundTemplate soundTemplate = new SoundTemplate();
-			soundTemplate.key = array2[0];
-			soundTemplate.ClipPath = array2[1];
-			float.TryParse(array2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.Delay);
-			float.TryParse(array2[3], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.volume);
-			bool.TryParse(array2[4], out soundTemplate.IsLoop);
+			soundTemplate.key = strFields[0];
+			soundTemplate.ClipPath = strFields[1];
+			float.TryParse(strFields[2], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.Delay);
+			float.TryParse(strFields[3], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.volume);
+			bool.TryParse(strFields[4], out soundTemplate.IsLoop);
 			SoundTemplate.msData.Add(soundTemplate.key, soundTemplate);
 		}
 	}

@@ -24,28 +24,28 @@ public class SpecificTemplate
 		SpecificTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		SpecificTemplate.msData.Clear();
-		string[] array = SpecificTemplate.sCSV.Split(new string[]
+		string[] strLines = SpecificTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			SpecificTemplate specificTemplate = new SpecificTemplate();
-			specificTemplate.key = array2[0];
-			string[] array3 = array2[1].Split(new char[]
+			specificTemplate.key = strFields[0];
+			string[] xyz = strFields[1].Split(new char[]
 			{
 				','
 			});
-			specificTemplate.pos = new Vector3(float.Parse(array3[0], CultureInfo.InvariantCulture), float.Parse(array3[1], CultureInfo.InvariantCulture), float.Parse(array3[2], CultureInfo.InvariantCulture));
-			array3 = array2[2].Split(new char[]
+			specificTemplate.pos = new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
+			xyz = strFields[2].Split(new char[]
 			{
 				','
 			});
-			specificTemplate.scale = new Vector3(float.Parse(array3[0], CultureInfo.InvariantCulture), float.Parse(array3[1], CultureInfo.InvariantCulture), float.Parse(array3[2], CultureInfo.InvariantCulture));
+			specificTemplate.scale = new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
 			SpecificTemplate.msData.Add(specificTemplate.key, specificTemplate);
 		}
 	}

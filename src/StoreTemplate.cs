@@ -24,31 +24,31 @@ public class StoreTemplate
 		StoreTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		StoreTemplate.msData.Clear();
-		string[] array = StoreTemplate.sCSV.Split(new string[]
+		string[] strLines = StoreTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			StoreTemplate storeTemplate = new StoreTemplate();
-			storeTemplate.key = array2[0];
-			int.TryParse(array2[1], out storeTemplate.Slot);
-			int.TryParse(array2[2], out storeTemplate.Index);
-			string[] array3 = array2[3].Split(new char[]
+			storeTemplate.key = strFields[0];
+			int.TryParse(strFields[1], out storeTemplate.Slot);
+			int.TryParse(strFields[2], out storeTemplate.Index);
+			string[] weaponKeys = strFields[3].Split(new char[]
 			{
 				','
 			});
-			for (int j = 0; j < array3.Length; j++)
+			for (int j = 0; j < weaponKeys.Length; j++)
 			{
-				if (array3[j] != string.Empty)
+				if (weaponKeys[j] != string.Empty)
 				{
 					storeTemplate.WeaponList.Add(WeaponTemplate.Tem(new object[]
 					{
-						array3[j]
+						weaponKeys[j]
 					}));
 				}
 			}

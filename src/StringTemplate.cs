@@ -21,19 +21,19 @@ public class StringTemplate
 		StringTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		StringTemplate.msData.Clear();
-		string[] array = StringTemplate.sCSV.Split(new string[]
+		string[] strLines = StringTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			StringTemplate stringTemplate = new StringTemplate();
-			stringTemplate.key = array2[0];
-			stringTemplate.text = array2[1];
+			stringTemplate.key = strFields[0];
+			stringTemplate.text = strFields[1];
 			StringTemplate.msData.Add(stringTemplate.key, stringTemplate);
 		}
 	}

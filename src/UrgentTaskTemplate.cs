@@ -25,30 +25,30 @@ public class UrgentTaskTemplate
 		UrgentTaskTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		UrgentTaskTemplate.msData.Clear();
-		string[] array = UrgentTaskTemplate.sCSV.Split(new string[]
+		string[] strLines = UrgentTaskTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			UrgentTaskTemplate urgentTaskTemplate = new UrgentTaskTemplate();
-			urgentTaskTemplate.key = array2[0];
-			urgentTaskTemplate.icon = array2[1];
-			urgentTaskTemplate.description = array2[2];
-			int.TryParse(array2[3], out urgentTaskTemplate.gemRewardCount);
+			urgentTaskTemplate.key = strFields[0];
+			urgentTaskTemplate.icon = strFields[1];
+			urgentTaskTemplate.description = strFields[2];
+			int.TryParse(strFields[3], out urgentTaskTemplate.gemRewardCount);
 			try
 			{
-				urgentTaskTemplate.type = (UrgentTaskType)Enum.Parse(typeof(UrgentTaskType), array2[4]);
+				urgentTaskTemplate.type = (UrgentTaskType)Enum.Parse(typeof(UrgentTaskType), strFields[4]);
 			}
 			catch
 			{
 				urgentTaskTemplate.type = UrgentTaskType.None;
 			}
-			int.TryParse(array2[5], out urgentTaskTemplate.value);
+			int.TryParse(strFields[5], out urgentTaskTemplate.value);
 			UrgentTaskTemplate.msData.Add(urgentTaskTemplate.key, urgentTaskTemplate);
 		}
 	}

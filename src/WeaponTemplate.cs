@@ -45,33 +45,33 @@ public class WeaponTemplate
 		WeaponTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		WeaponTemplate.msData.Clear();
-		string[] array = WeaponTemplate.sCSV.Split(new string[]
+		string[] strLines = WeaponTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			WeaponTemplate weaponTemplate = new WeaponTemplate();
-			weaponTemplate.key = array2[0];
-			weaponTemplate.StoreIcon = array2[1];
-			weaponTemplate.GiftIcon = array2[2];
-			weaponTemplate.Intro = array2[3];
-			weaponTemplate.PrefabsName = array2[4];
-			string[] array3 = array2[5].Split(new char[]
+			weaponTemplate.key = strFields[0];
+			weaponTemplate.StoreIcon = strFields[1];
+			weaponTemplate.GiftIcon = strFields[2];
+			weaponTemplate.Intro = strFields[3];
+			weaponTemplate.PrefabsName = strFields[4];
+			string[] characterKeys = strFields[5].Split(new char[]
 			{
 				','
 			});
-			for (int j = 0; j < array3.Length; j++)
+			for (int j = 0; j < characterKeys.Length; j++)
 			{
-				if (array3[j] != string.Empty)
+				if (characterKeys[j] != string.Empty)
 				{
 					weaponTemplate.CharactersList.Add(CharacterTemplate.Tem(new object[]
 					{
-						array3[j]
+						characterKeys[j]
 					}));
 				}
 			}
@@ -79,24 +79,24 @@ public class WeaponTemplate
 			{
 				weaponTemplate.Characters = weaponTemplate.CharactersList[0];
 			}
-			weaponTemplate.AttackArea = array2[6];
-			int.TryParse(array2[7], out weaponTemplate.OpenLevel);
-			int.TryParse(array2[8], out weaponTemplate.Type);
-			int.TryParse(array2[9], out weaponTemplate.UnlockType);
-			int.TryParse(array2[10], out weaponTemplate.UnlockCost);
-			weaponTemplate.UpgradeCost = array2[11];
-			float.TryParse(array2[12], NumberStyles.Float, CultureInfo.InvariantCulture, out weaponTemplate.TargetRaidus);
-			float.TryParse(array2[13], NumberStyles.Float, CultureInfo.InvariantCulture, out weaponTemplate.ResumeTime);
-			weaponTemplate.AddtionTime = array2[14];
-			weaponTemplate.Duration = array2[15];
-			weaponTemplate.CD = array2[16];
-			weaponTemplate.AP = array2[17];
-			weaponTemplate.Power = array2[18];
-			weaponTemplate.HP = array2[19];
-			weaponTemplate.FireEffect = array2[20];
-			weaponTemplate.MissileEffect = array2[21];
-			weaponTemplate.HitEffect = array2[22];
-			weaponTemplate.FireRotate = array2[23];
+			weaponTemplate.AttackArea = strFields[6];
+			int.TryParse(strFields[7], out weaponTemplate.OpenLevel);
+			int.TryParse(strFields[8], out weaponTemplate.Type);
+			int.TryParse(strFields[9], out weaponTemplate.UnlockType);
+			int.TryParse(strFields[10], out weaponTemplate.UnlockCost);
+			weaponTemplate.UpgradeCost = strFields[11];
+			float.TryParse(strFields[12], NumberStyles.Float, CultureInfo.InvariantCulture, out weaponTemplate.TargetRaidus);
+			float.TryParse(strFields[13], NumberStyles.Float, CultureInfo.InvariantCulture, out weaponTemplate.ResumeTime);
+			weaponTemplate.AddtionTime = strFields[14];
+			weaponTemplate.Duration = strFields[15];
+			weaponTemplate.CD = strFields[16];
+			weaponTemplate.AP = strFields[17];
+			weaponTemplate.Power = strFields[18];
+			weaponTemplate.HP = strFields[19];
+			weaponTemplate.FireEffect = strFields[20];
+			weaponTemplate.MissileEffect = strFields[21];
+			weaponTemplate.HitEffect = strFields[22];
+			weaponTemplate.FireRotate = strFields[23];
 			WeaponTemplate.msData.Add(weaponTemplate.key, weaponTemplate);
 		}
 	}
