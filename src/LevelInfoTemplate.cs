@@ -80,15 +80,15 @@ public class LevelInfoTemplate
 	public static List<LevelInfoTemplate> Lis(params object[] keys)
 	{
 		LevelInfoTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<LevelInfoTemplate> list = new List<LevelInfoTemplate>();
 		foreach (KeyValuePair<string, LevelInfoTemplate> keyValuePair in LevelInfoTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -105,16 +105,16 @@ public class LevelInfoTemplate
 	public static LevelInfoTemplate Tem(params object[] keys)
 	{
 		LevelInfoTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		LevelInfoTemplate result;
-		if (LevelInfoTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (LevelInfoTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

@@ -59,15 +59,15 @@ public class MessageTemplate
 	public static List<MessageTemplate> Lis(params object[] keys)
 	{
 		MessageTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<MessageTemplate> list = new List<MessageTemplate>();
 		foreach (KeyValuePair<string, MessageTemplate> keyValuePair in MessageTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -84,16 +84,16 @@ public class MessageTemplate
 	public static MessageTemplate Tem(params object[] keys)
 	{
 		MessageTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		MessageTemplate result;
-		if (MessageTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (MessageTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

@@ -90,15 +90,15 @@ public class SigninTemplate
 	public static List<SigninTemplate> Lis(params object[] keys)
 	{
 		SigninTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<SigninTemplate> list = new List<SigninTemplate>();
 		foreach (KeyValuePair<string, SigninTemplate> keyValuePair in SigninTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -115,16 +115,16 @@ public class SigninTemplate
 	public static SigninTemplate Tem(params object[] keys)
 	{
 		SigninTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		SigninTemplate result;
-		if (SigninTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (SigninTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

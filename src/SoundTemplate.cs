@@ -48,15 +48,15 @@ public class SoundTemplate
 	public static List<SoundTemplate> Lis(params object[] keys)
 	{
 		SoundTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<SoundTemplate> list = new List<SoundTemplate>();
 		foreach (KeyValuePair<string, SoundTemplate> keyValuePair in SoundTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -73,16 +73,16 @@ public class SoundTemplate
 	public static SoundTemplate Tem(params object[] keys)
 	{
 		SoundTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		SoundTemplate result;
-		if (SoundTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (SoundTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

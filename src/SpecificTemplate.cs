@@ -53,15 +53,15 @@ public class SpecificTemplate
 	public static List<SpecificTemplate> Lis(params object[] keys)
 	{
 		SpecificTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<SpecificTemplate> list = new List<SpecificTemplate>();
 		foreach (KeyValuePair<string, SpecificTemplate> keyValuePair in SpecificTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -78,16 +78,16 @@ public class SpecificTemplate
 	public static SpecificTemplate Tem(params object[] keys)
 	{
 		SpecificTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		SpecificTemplate result;
-		if (SpecificTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (SpecificTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

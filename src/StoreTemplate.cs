@@ -63,15 +63,15 @@ public class StoreTemplate
 	public static List<StoreTemplate> Lis(params object[] keys)
 	{
 		StoreTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<StoreTemplate> list = new List<StoreTemplate>();
 		foreach (KeyValuePair<string, StoreTemplate> keyValuePair in StoreTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -88,16 +88,16 @@ public class StoreTemplate
 	public static StoreTemplate Tem(params object[] keys)
 	{
 		StoreTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		StoreTemplate result;
-		if (StoreTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (StoreTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

@@ -41,15 +41,15 @@ public class StringTemplate
 	public static List<StringTemplate> Lis(params object[] keys)
 	{
 		StringTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<StringTemplate> list = new List<StringTemplate>();
 		foreach (KeyValuePair<string, StringTemplate> keyValuePair in StringTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -66,16 +66,16 @@ public class StringTemplate
 	public static StringTemplate Tem(params object[] keys)
 	{
 		StringTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		StringTemplate result;
-		if (StringTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (StringTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

@@ -56,15 +56,15 @@ public class UrgentTaskTemplate
 	public static List<UrgentTaskTemplate> Lis(params object[] keys)
 	{
 		UrgentTaskTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<UrgentTaskTemplate> list = new List<UrgentTaskTemplate>();
 		foreach (KeyValuePair<string, UrgentTaskTemplate> keyValuePair in UrgentTaskTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -81,16 +81,16 @@ public class UrgentTaskTemplate
 	public static UrgentTaskTemplate Tem(params object[] keys)
 	{
 		UrgentTaskTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		UrgentTaskTemplate result;
-		if (UrgentTaskTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (UrgentTaskTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

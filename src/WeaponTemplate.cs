@@ -104,15 +104,15 @@ public class WeaponTemplate
 	public static List<WeaponTemplate> Lis(params object[] keys)
 	{
 		WeaponTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<WeaponTemplate> list = new List<WeaponTemplate>();
 		foreach (KeyValuePair<string, WeaponTemplate> keyValuePair in WeaponTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -129,16 +129,16 @@ public class WeaponTemplate
 	public static WeaponTemplate Tem(params object[] keys)
 	{
 		WeaponTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		WeaponTemplate result;
-		if (WeaponTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (WeaponTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}
