@@ -433,27 +433,27 @@ public class GameManager
     public void FlyCash(Transform parentTransform)
     {
         mGameScene.RefreshCurrencyCount();
-        GameObject obj = YHUtils.Instantiate("Effect/Currency/cash", parentTransform);
-        obj.transform.localPosition = Vector3.zero;
-        obj.GetComponent<ParticleSystemTarget>().Target = mGameScene.ccCashBgTransform;
-        obj.GetComponent<ParticleSystem>().Play();
-        UnityEngine.Object.Destroy(obj, 3f );
+        GameObject effect = YHUtils.Instantiate("Effect/Currency/cash", parentTransform);
+        effect.transform.localPosition = Vector3.zero;
+        effect.GetComponent<ParticleSystemTarget>().Target = mGameScene.ccCashBgTransform;
+        effect.GetComponent<ParticleSystem>().Play();
+        UnityEngine.Object.Destroy(effect, 3f );
     }
-    public void ShowCashAddtionAction(int addtion, float p, float d)
+    public void ShowCashAddtionAction(int addtion, float duration, float delay)
     {
         int cur = GetCashCount();
         int target = cur + addtion;
-        DOTween.To(() => cur, a => {cur = a; mGameScene.RefreshCash(cur); }, target , p)
-            .SetDelay(d)
+        DOTween.To(() => cur, a => {cur = a; mGameScene.RefreshCash(cur); }, target , duration)
+            .SetDelay(delay)
             .SetEase(Ease.Linear)
             .SetUpdate(true);
     }
-    public void ShowDiamondAddtionAction(int addtion, float p, float d)
+    public void ShowDiamondAddtionAction(int addtion, float duration, float delay)
     {
         int cur = GetDiamondCount();
         int target = cur + addtion;
-        DOTween.To(() => cur, a => { cur = a; mGameScene.RefreshDiamond(cur); }, target, p)
-            .SetDelay(d)
+        DOTween.To(() => cur, a => { cur = a; mGameScene.RefreshDiamond(cur); }, target, duration)
+            .SetDelay(delay)
             .SetEase(Ease.Linear)
             .SetUpdate(true);
     }
@@ -464,11 +464,11 @@ public class GameManager
     /// <param name="addtion"></param>
     public void AddDiamondCount(int addtion,string source)
     {
-        int cash = GetDiamondCount();
-        cash += addtion;
-        SetDiamondCount(cash);
+        int diamonds = GetDiamondCount();
+        diamonds += addtion;
+        SetDiamondCount(diamonds);
 
-        TrackCurrency("diamond", (addtion >= 0) ? 1 : 0, Mathf.Abs(addtion), cash, source);
+        TrackCurrency("diamond", (addtion >= 0) ? 1 : 0, Mathf.Abs(addtion), diamonds, source);
     }
     public void SetDiamondCount(int count)
     {
@@ -484,11 +484,11 @@ public class GameManager
         {
             mGameScene.RefreshCurrencyCount();
         }
-        GameObject obj = YHUtils.Instantiate("Effect/Currency/diamond", parentTransform);
-        obj.transform.localPosition = Vector3.zero;
-        obj.GetComponent<ParticleSystemTarget>().Target = mGameScene.ccDiamondBgTransform;
-        obj.GetComponent<ParticleSystem>().Play();
-        UnityEngine.Object.Destroy(obj, 3f);
+        GameObject effect = YHUtils.Instantiate("Effect/Currency/diamond", parentTransform);
+        effect.transform.localPosition = Vector3.zero;
+        effect.GetComponent<ParticleSystemTarget>().Target = mGameScene.ccDiamondBgTransform;
+        effect.GetComponent<ParticleSystem>().Play();
+        UnityEngine.Object.Destroy(effect, 3f);
     }
     public void FlyDiamondByPos(Transform posTrans, bool refreshCount)
     {
@@ -497,11 +497,11 @@ public class GameManager
             mGameScene.RefreshCurrencyCount();
         }
      
-        GameObject obj = YHUtils.Instantiate("Effect/Currency/diamond", posTrans.parent);
-        obj.transform.localPosition = posTrans.localPosition;
-        obj.GetComponent<ParticleSystemTarget>().Target = mGameScene.ccDiamondBgTransform;
-        obj.GetComponent<ParticleSystem>().Play();
-        UnityEngine.Object.Destroy(obj, 3f);
+        GameObject effect = YHUtils.Instantiate("Effect/Currency/diamond", posTrans.parent);
+        effect.transform.localPosition = posTrans.localPosition;
+        effect.GetComponent<ParticleSystemTarget>().Target = mGameScene.ccDiamondBgTransform;
+        effect.GetComponent<ParticleSystem>().Play();
+        UnityEngine.Object.Destroy(effect, 3f);
     }
 
     /// <summary>
