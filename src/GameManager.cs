@@ -981,7 +981,7 @@ public class GameManager
     {
         get
         {
-            return System.DateTime.Now.Ticks - firstLaunchTicks < 864000000000;
+            return System.DateTime.Now.Ticks - firstLaunchTicks < TimeSpan.TicksPerDay;
         }
     }
     /// <summary>
@@ -991,7 +991,7 @@ public class GameManager
     {
         get
         {
-            return (int)(System.DateTime.Now.Ticks / 864000000000);
+            return (int)(System.DateTime.Now.Ticks / TimeSpan.TicksPerDay);
         }
     }
     /// <summary>
@@ -1001,7 +1001,7 @@ public class GameManager
     {
         get
         {
-            return System.DateTime.Now.Ticks / 10000000;
+            return System.DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
         }
     }
     /// <summary>
@@ -1011,7 +1011,7 @@ public class GameManager
     {
         get
         {
-            return (System.DateTime.Now.Ticks / 864000000000 + 1) * 864000000000 / 10000000;
+            return (System.DateTime.Now.Ticks / TimeSpan.TicksPerDay + 1) * TimeSpan.TicksPerDay / TimeSpan.TicksPerSecond;
         }
     }
     public int dailyAirdropGiftpackClickTimes 
