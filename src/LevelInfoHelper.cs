@@ -16,11 +16,11 @@ public class LevelInfoHelper : Helpers
         return string.Empty;
     }
 
-	public static bool GetBoxTag(LevelInfoTemplate p,LevelInfoTemplate c,ref float curRatio,ref float nextRatio,ref string boxTag)
+	public static bool GetBoxTag(LevelInfoTemplate levelInfoPre,LevelInfoTemplate levelInfoCur,ref float curRatio,ref float nextRatio,ref string boxTag)
 	{
-        if(p != null)
+        if(levelInfoPre != null)
         {
-            string[] tValues = p.Box.Split(new char[] { ',' });
+            string[] tValues = levelInfoPre.Box.Split(new char[] { ',' });
             curRatio = float.Parse(tValues[0], CultureInfo.InvariantCulture);
             curRatio = curRatio>=100f?0f:curRatio;
         }
@@ -29,7 +29,7 @@ public class LevelInfoHelper : Helpers
             curRatio = 0;
         }
 		
-		string[] tValuesNext = c.Box.Split(new char[] { ',' });
+		string[] tValuesNext = levelInfoCur.Box.Split(new char[] { ',' });
 		nextRatio = float.Parse(tValuesNext[0], CultureInfo.InvariantCulture);
 		boxTag = tValuesNext[1];
 		return nextRatio >= 100;
