@@ -152,10 +152,10 @@ public class ZJHelper : Helpers
 	public static Vector3 GetVector3ByString(string str)
 	{
 		string[] strArray = str.Split(new char[] { '_' });
-		float tR = float.Parse(strArray[0], CultureInfo.InvariantCulture);
-		float tG = float.Parse(strArray[1], CultureInfo.InvariantCulture);
-		float tB = float.Parse(strArray[2], CultureInfo.InvariantCulture);
-		return new Vector3(tR,tG,tB);
+		float x = float.Parse(strArray[0], CultureInfo.InvariantCulture);
+		float y = float.Parse(strArray[1], CultureInfo.InvariantCulture);
+		float z = float.Parse(strArray[2], CultureInfo.InvariantCulture);
+		return new Vector3(x,y,z);
 	}
 
 	public static void SetNextSpinTime()
