@@ -106,10 +106,10 @@ public class SplashNode : MonoBehaviour
 
     void DoActionHealthTip()
     {
-        YHApplication.Channel mChannel = GameApplication.Instance.channel;
+        YHApplication.Channel channel = GameApplication.Instance.channel;
         string appTag =  GameApplication.Instance.appTag;
-        var isSp = mChannel == YHApplication.Channel.android_xiaomi || mChannel == YHApplication.Channel.android_vivo || mChannel == YHApplication.Channel.android_oppo || appTag == "GU_an_hykb" || appTag == "GU_an_4399";
-        if (isSp)
+        var needsHealthTips = channel == YHApplication.Channel.android_xiaomi || channel == YHApplication.Channel.android_vivo || channel == YHApplication.Channel.android_oppo || appTag == "GU_an_hykb" || appTag == "GU_an_4399";
+        if (needsHealthTips)
         {
             
                 cchealthTips_Text.DOFade(1f,0.3f).SetDelay(0.3f);
