@@ -1211,10 +1211,10 @@ public class GameManager
 
 
 
-    public Vector2 GetUGUIPosition(RectTransform parent, Vector3 p3)
+    public Vector2 GetUGUIPosition(RectTransform parent, Vector3 worldPos)
     {
         Vector2 result;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(parent, mGameScene.ccMainCamera_Camera.WorldToScreenPoint(p3), mGameScene.ccCanvasCamera_Camera, out result);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(parent, mGameScene.ccMainCamera_Camera.WorldToScreenPoint(worldPos), mGameScene.ccCanvasCamera_Camera, out result);
         return result;
     }
 
