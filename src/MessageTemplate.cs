@@ -22,29 +22,29 @@ public class MessageTemplate
 		MessageTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		MessageTemplate.msData.Clear();
-		string[] array = MessageTemplate.sCSV.Split(new string[]
+		string[] strLines = MessageTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			MessageTemplate messageTemplate = new MessageTemplate();
-			messageTemplate.key = array2[0];
-			string[] array3 = array2[1].Split(new char[]
+			messageTemplate.key = strFields[0];
+			string[] textKeys = strFields[1].Split(new char[]
 			{
 				','
 			});
-			for (int j = 0; j < array3.Length; j++)
+			for (int j = 0; j < textKeys.Length; j++)
 			{
-				if (array3[j] != string.Empty)
+				if (textKeys[j] != string.Empty)
 				{
 					messageTemplate.textList.Add(StringTemplate.Tem(new object[]
 					{
-						array3[j]
+						textKeys[j]
 					}));
 				}
 			}
@@ -59,15 +59,15 @@ public class MessageTemplate
 	public static List<MessageTemplate> Lis(params object[] keys)
 	{
 		MessageTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<MessageTemplate> list = new List<MessageTemplate>();
 		foreach (KeyValuePair<string, MessageTemplate> keyValuePair in MessageTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -84,16 +84,16 @@ public class MessageTemplate
 	public static MessageTemplate Tem(params object[] keys)
 	{
 		MessageTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		MessageTemplate result;
-		if (MessageTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (MessageTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

@@ -25,22 +25,22 @@ public class SoundTemplate
 		SoundTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		SoundTemplate.msData.Clear();
-		string[] array = SoundTemplate.sCSV.Split(new string[]
+		string[] strLines = SoundTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			SoundTemplate soundTemplate = new SoundTemplate();
-			soundTemplate.key = array2[0];
-			soundTemplate.ClipPath = array2[1];
-			float.TryParse(array2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.Delay);
-			float.TryParse(array2[3], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.volume);
-			bool.TryParse(array2[4], out soundTemplate.IsLoop);
+			soundTemplate.key = strFields[0];
+			soundTemplate.ClipPath = strFields[1];
+			float.TryParse(strFields[2], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.Delay);
+			float.TryParse(strFields[3], NumberStyles.Float, CultureInfo.InvariantCulture, out soundTemplate.volume);
+			bool.TryParse(strFields[4], out soundTemplate.IsLoop);
 			SoundTemplate.msData.Add(soundTemplate.key, soundTemplate);
 		}
 	}
@@ -48,15 +48,15 @@ public class SoundTemplate
 	public static List<SoundTemplate> Lis(params object[] keys)
 	{
 		SoundTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<SoundTemplate> list = new List<SoundTemplate>();
 		foreach (KeyValuePair<string, SoundTemplate> keyValuePair in SoundTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -73,16 +73,16 @@ public class SoundTemplate
 	public static SoundTemplate Tem(params object[] keys)
 	{
 		SoundTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		SoundTemplate result;
-		if (SoundTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (SoundTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}

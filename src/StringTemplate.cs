@@ -21,19 +21,19 @@ public class StringTemplate
 		StringTemplate.sInitialized = true;
 		ConfigManager.Initialize();
 		StringTemplate.msData.Clear();
-		string[] array = StringTemplate.sCSV.Split(new string[]
+		string[] strLines = StringTemplate.sCSV.Split(new string[]
 		{
 			"%-%\n"
 		}, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < strLines.Length; i++)
 		{
-			string[] array2 = array[i].Split(new string[]
+			string[] strFields = strLines[i].Split(new string[]
 			{
 				"%^%"
 			}, StringSplitOptions.None);
 			StringTemplate stringTemplate = new StringTemplate();
-			stringTemplate.key = array2[0];
-			stringTemplate.text = array2[1];
+			stringTemplate.key = strFields[0];
+			stringTemplate.text = strFields[1];
 			StringTemplate.msData.Add(stringTemplate.key, stringTemplate);
 		}
 	}
@@ -41,15 +41,15 @@ public class StringTemplate
 	public static List<StringTemplate> Lis(params object[] keys)
 	{
 		StringTemplate.Serialize();
-		string text = string.Empty;
-		foreach (object arg in keys)
+		string strKey = string.Empty;
+		foreach (object key in keys)
 		{
-			text = text + arg.ToString() + ":";
+			strKey = strKey + key.ToString() + ":";
 		}
 		List<StringTemplate> list = new List<StringTemplate>();
 		foreach (KeyValuePair<string, StringTemplate> keyValuePair in StringTemplate.msData)
 		{
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(text))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(strKey))
 			{
 				list.Add(keyValuePair.Value);
 			}
@@ -66,16 +66,16 @@ public class StringTemplate
 	public static StringTemplate Tem(params object[] keys)
 	{
 		StringTemplate.Serialize();
-		string text = keys[0].ToString();
+		string strKey = keys[0].ToString();
 		if (keys.Length > 1)
 		{
 			for (int i = 1; i < keys.Length; i++)
 			{
-				text = text + ":" + keys[i].ToString();
+				strKey = strKey + ":" + keys[i].ToString();
 			}
 		}
 		StringTemplate result;
-		if (StringTemplate.msData.TryGetValue(text.ToString(), out result))
+		if (StringTemplate.msData.TryGetValue(strKey.ToString(), out result))
 		{
 			return result;
 		}
