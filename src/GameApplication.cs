@@ -66,16 +66,8 @@ public class GameApplication : YHApplicationImp
 		base.ClearAllLocalNotifications();
 		if (!isFocus)
 		{
-			base.AddCommonLocalNotifications(MessageTemplate.Tem(new object[]
-			{
-				"notify:nextday"
-			}).text.text, MessageTemplate.Tem(new object[]
-			{
-				"notify:thirdday"
-			}).text.text, MessageTemplate.Tem(new object[]
-			{
-				"notify:fourthday"
-			}).text.text);
+			base.AddCommonLocalNotifications(MessageTemplate.Tem("notify:nextday").text.text,
+				MessageTemplate.Tem("notify:thirdday").text.text, MessageTemplate.Tem("notify:fourthday").text.text);
 		}
 	}
 

@@ -62,10 +62,7 @@ public class LevelInfoTemplate
 			{
 				if (urgentTaskKeys[j] != string.Empty)
 				{
-					levelInfoTemplate.UrgentTaskList.Add(UrgentTaskTemplate.Tem(new object[]
-					{
-						urgentTaskKeys[j]
-					}));
+					levelInfoTemplate.UrgentTaskList.Add(UrgentTaskTemplate.Tem(urgentTaskKeys[j]));
 				}
 			}
 			if (levelInfoTemplate.UrgentTaskList.Count > 0)

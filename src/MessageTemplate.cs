@@ -42,10 +42,7 @@ public class MessageTemplate
 			{
 				if (textKeys[j] != string.Empty)
 				{
-					messageTemplate.textList.Add(StringTemplate.Tem(new object[]
-					{
-						textKeys[j]
-					}));
+					messageTemplate.textList.Add(StringTemplate.Tem(textKeys[j]));
 				}
 			}
 			if (messageTemplate.textList.Count > 0)

@@ -51,10 +51,7 @@ public class SigninTemplate
 			{
 				if (weaponKeys[j] != string.Empty)
 				{
-					signinTemplate.weaponRewardList.Add(WeaponTemplate.Tem(new object[]
-					{
-						weaponKeys[j]
-					}));
+					signinTemplate.weaponRewardList.Add(WeaponTemplate.Tem(weaponKeys[j]));
 				}
 			}
 			if (signinTemplate.weaponRewardList.Count > 0)
@@ -69,10 +66,7 @@ public class SigninTemplate
 			{
 				if (carKeys[k] != string.Empty)
 				{
-					signinTemplate.carRewardList.Add(CarTemplate.Tem(new object[]
-					{
-						carKeys[k]
-					}));
+					signinTemplate.carRewardList.Add(CarTemplate.Tem(carKeys[k]));
 				}
 			}
 			if (signinTemplate.carRewardList.Count > 0)

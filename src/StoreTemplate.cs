@@ -46,10 +46,7 @@ public class StoreTemplate
 			{
 				if (weaponKeys[j] != string.Empty)
 				{
-					storeTemplate.WeaponList.Add(WeaponTemplate.Tem(new object[]
-					{
-						weaponKeys[j]
-					}));
+					storeTemplate.WeaponList.Add(WeaponTemplate.Tem(weaponKeys[j]));
 				}
 			}
 			if (storeTemplate.WeaponList.Count > 0)

@@ -69,10 +69,7 @@ public class WeaponTemplate
 			{
 				if (characterKeys[j] != string.Empty)
 				{
-					weaponTemplate.CharactersList.Add(CharacterTemplate.Tem(new object[]
-					{
-						characterKeys[j]
-					}));
+					weaponTemplate.CharactersList.Add(CharacterTemplate.Tem(characterKeys[j]));
 				}
 			}
 			if (weaponTemplate.CharactersList.Count > 0)
