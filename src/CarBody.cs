@@ -65,8 +65,8 @@ public class CarBody : MonoBehaviour
 			break;
 		case "3":
 		{
-			Car component = GetComponent<Car>();
-			peroidHPCharactor = HP / (float)(component.mPassengers.Count + 1);
+			Car car = GetComponent<Car>();
+			peroidHPCharactor = HP / (float)(car.mPassengers.Count + 1);
 			break;
 		}
 		}
@@ -77,33 +77,33 @@ public class CarBody : MonoBehaviour
 	{
 		if (BreakableStuffs.Count > 0)
 		{
-			GameObject gameObject = BreakableStuffs[0];
-			gameObject.AddComponent<Rigidbody>();
-			gameObject.AddComponent<BoxCollider>();
-			Transform transform = GameManager.getInstance().PlayITOEffect("SmokeDarkSoftTrail", gameObject.transform.parent, 0f);
-			transform.position = gameObject.transform.position;
-			Vector3 localScale = gameObject.transform.localScale;
+			GameObject stuff = BreakableStuffs[0];
+			stuff.AddComponent<Rigidbody>();
+			stuff.AddComponent<BoxCollider>();
+			Transform smoke = GameManager.getInstance().PlayITOEffect("SmokeDarkSoftTrail", stuff.transform.parent, 0f);
+			smoke.position = stuff.transform.position;
+			Vector3 localScale = stuff.transform.localScale;
 			localScale *= 1f;
-			gameObject.transform.localScale = localScale;
-			gameObject.transform.parent = GameManager.getInstance().RootParent3D;
-			RigidbodyForce(force: new Vector3((gameObject.transform.position.x - base.transform.position.x + Random.Range(-1f, 1f) * 2f) * 3f, 13f, 7f), r: gameObject.GetComponent<Rigidbody>(), point: new Vector3(0f, 0.3f, -1.5f));
-			BreakableStuffs.Remove(gameObject);
+			stuff.transform.localScale = localScale;
+			stuff.transform.parent = GameManager.getInstance().RootParent3D;
+			RigidbodyForce(force: new Vector3((stuff.transform.position.x - base.transform.position.x + Random.Range(-1f, 1f) * 2f) * 3f, 13f, 7f), r: stuff.GetComponent<Rigidbody>(), point: new Vector3(0f, 0.3f, -1.5f));
+			BreakableStuffs.Remove(stuff);
 		}
 	}
 
 	private void AddDiamonds()
 	{
-		int num = 10;
+		int diamondCount = 10;
 		BreakableDiamonds.Clear();
-		GameObject gameObject = null;
-		for (int i = 0; i < num; i++)
+		GameObject diamond = null;
+		for (int i = 0; i < diamondCount; i++)
 		{
-			gameObject = YHUtils.Instantiate("Entities/MapElement/Diamond/Diamonds", base.gameObject.transform);
-			gameObject.transform.localPosition = new Vector3(Random.Range(-3f, 3f), 0f, Random.Range(-3f, 3f));
-			gameObject.transform.localEulerAngles = Vector3.one * Random.Range(0f, 360f);
-			gameObject.transform.localScale = Vector3.one * 1.5f;
-			gameObject.SetActive(false);
-			BreakableDiamonds.Add(gameObject);
+			diamond = YHUtils.Instantiate("Entities/MapElement/Diamond/Diamonds", base.gameObject.transform);
+			diamond.transform.localPosition = new Vector3(Random.Range(-3f, 3f), 0f, Random.Range(-3f, 3f));
+			diamond.transform.localEulerAngles = Vector3.one * Random.Range(0f, 360f);
+			diamond.transform.localScale = Vector3.one * 1.5f;
+			diamond.SetActive(false);
+			BreakableDiamonds.Add(diamond);
 		}
 	}
 
@@ -111,23 +111,23 @@ public class CarBody : MonoBehaviour
 	{
 		int count = BreakableDiamonds.Count;
 		Transform parent = GameManager.getInstance().GetGameWorld().GetHost().transform;
-		Vector3 one = Vector3.zero;
+		Vector3 force = Vector3.zero;
 		for (int i = 0; i < count; i++)
 		{
-			GameObject gameObject = BreakableDiamonds[0];
-			gameObject.SetActive(true);
-			Rigidbody rigidbody = gameObject.AddComponent<Rigidbody>();
-			gameObject.AddComponent<BoxCollider>();
-			Vector3 localScale = gameObject.transform.localScale;
+			GameObject diamond = BreakableDiamonds[0];
+			diamond.SetActive(true);
+			Rigidbody rigidbody = diamond.AddComponent<Rigidbody>();
+			diamond.AddComponent<BoxCollider>();
+			Vector3 localScale = diamond.transform.localScale;
 			localScale *= 3f;
-			gameObject.transform.localScale = localScale;
-			gameObject.transform.parent = GameManager.getInstance().RootParent3D;
-			one.x = gameObject.transform.position.x - base.transform.position.x + Random.Range(-3f, 3f);
-			one.y = 8f + Random.Range(-6f, 5f);
-			one.z = 2f + Random.Range(2f, 5f);
-			RigidbodyForce(rigidbody, one, new Vector3(0f, 0.3f, -1.5f));
-			BreakableDiamonds.Remove(gameObject);
-			FlyDiamond(gameObject, parent);
+			diamond.transform.localScale = localScale;
+			diamond.transform.parent = GameManager.getInstance().RootParent3D;
+			force.x = diamond.transform.position.x - base.transform.position.x + Random.Range(-3f, 3f);
+			force.y = 8f + Random.Range(-6f, 5f);
+			force.z = 2f + Random.Range(2f, 5f);
+			RigidbodyForce(rigidbody, force, new Vector3(0f, 0.3f, -1.5f));
+			BreakableDiamonds.Remove(diamond);
+			FlyDiamond(diamond, parent);
 		}
 	}
 
@@ -135,10 +135,10 @@ public class CarBody : MonoBehaviour
 	{
 		BreakableDiamonds.Clear();
 		DiamondLights = YHUtils.FindGameObjectByNameInAllChildren(base.gameObject, "DiamondLights");
-		Transform transform = YHUtils.FindGameObjectByNameInAllChildren(base.gameObject, "Diamonds").transform;
-		foreach (Transform item in transform)
+		Transform diamonds = YHUtils.FindGameObjectByNameInAllChildren(base.gameObject, "Diamonds").transform;
+		foreach (Transform diamond in diamonds)
 		{
-			BreakableDiamonds.Add(item.gameObject);
+			BreakableDiamonds.Add(diamond.gameObject);
 		}
 		SortDiamonds();
 	}
@@ -157,35 +157,35 @@ public class CarBody : MonoBehaviour
 
 	private void BreakDiamondByLoseHp()
 	{
-		int num = ((DiamondBreakCount > 0) ? BreakDiamondCountOnce : BreakableDiamonds.Count);
+		int breakCount = ((DiamondBreakCount > 0) ? BreakDiamondCountOnce : BreakableDiamonds.Count);
 		Transform parent = GameManager.getInstance().GetGameWorld().GetHost().transform;
-		Vector3 one = Vector3.zero;
-		for (int i = 0; i < num; i++)
+		Vector3 force = Vector3.zero;
+		for (int i = 0; i < breakCount; i++)
 		{
-			GameObject gameObject = BreakableDiamonds[0];
-			Rigidbody rigidbody = gameObject.AddComponent<Rigidbody>();
-			gameObject.AddComponent<BoxCollider>();
-			Vector3 localScale = gameObject.transform.localScale;
+			GameObject diamond = BreakableDiamonds[0];
+			Rigidbody rigidbody = diamond.AddComponent<Rigidbody>();
+			diamond.AddComponent<BoxCollider>();
+			Vector3 localScale = diamond.transform.localScale;
 			localScale *= 3f;
-			gameObject.transform.localScale = localScale;
-			gameObject.transform.parent = GameManager.getInstance().RootParent3D;
-			one.x = gameObject.transform.position.x - base.transform.position.x + Random.Range(-3f, 3f);
-			one.y = 8f + Random.Range(-6f, 5f);
-			one.z = 2f + Random.Range(2f, 5f);
-			RigidbodyForce(rigidbody, one, new Vector3(0f, 0.3f, -1.5f));
-			BreakableDiamonds.Remove(gameObject);
-			FlyDiamond(gameObject, parent);
+			diamond.transform.localScale = localScale;
+			diamond.transform.parent = GameManager.getInstance().RootParent3D;
+			force.x = diamond.transform.position.x - base.transform.position.x + Random.Range(-3f, 3f);
+			force.y = 8f + Random.Range(-6f, 5f);
+			force.z = 2f + Random.Range(2f, 5f);
+			RigidbodyForce(rigidbody, force, new Vector3(0f, 0.3f, -1.5f));
+			BreakableDiamonds.Remove(diamond);
+			FlyDiamond(diamond, parent);
 		}
 	}
 
 	private void BreakPassengersByLoseHp()
 	{
-		Car component = GetComponent<Car>();
-		if (component.mPassengers.Count > 0)
+		Car car = GetComponent<Car>();
+		if (car.mPassengers.Count > 0)
 		{
-			GameObject gameObject = component.mPassengers[0];
-			ExplosionCharacter(gameObject);
-			component.mPassengers.Remove(gameObject);
+			GameObject passenger = car.mPassengers[0];
+			ExplosionCharacter(passenger);
+			car.mPassengers.Remove(passenger);
 		}
 	}
 
@@ -194,9 +194,9 @@ public class CarBody : MonoBehaviour
 		loseHPNormal += h;
 		if (loseHPNormal >= peroidHPNormal)
 		{
-			int num = (int)(loseHPNormal / peroidHPNormal);
-			loseHPNormal -= peroidHPNormal * (float)num;
-			for (int i = 0; i < num; i++)
+			int breaks = (int)(loseHPNormal / peroidHPNormal);
+			loseHPNormal -= peroidHPNormal * (float)breaks;
+			for (int i = 0; i < breaks; i++)
 			{
 				BreakBodysByLoseHp();
 			}
@@ -210,12 +210,12 @@ public class CarBody : MonoBehaviour
 			{
 				break;
 			}
-			int num3 = (int)(loseHPDiamond / peroidHPDiamond);
-			loseHPDiamond -= peroidHPDiamond * (float)num3;
-			int num4 = ((DiamondBreakCount >= num3) ? num3 : DiamondBreakCount);
-			DiamondBreakCount -= num3;
-			GameManager.getInstance().GainDiamondCount += DiamondCarAward * num4;
-			for (int k = 0; k < num3; k++)
+			int diamondBreaks = (int)(loseHPDiamond / peroidHPDiamond);
+			loseHPDiamond -= peroidHPDiamond * (float)diamondBreaks;
+			int awardedBreaks = ((DiamondBreakCount >= diamondBreaks) ? diamondBreaks : DiamondBreakCount);
+			DiamondBreakCount -= diamondBreaks;
+			GameManager.getInstance().GainDiamondCount += DiamondCarAward * awardedBreaks;
+			for (int k = 0; k < diamondBreaks; k++)
 			{
 				BreakDiamondByLoseHp();
 			}
@@ -228,9 +228,9 @@ public class CarBody : MonoBehaviour
 			{
 				break;
 			}
-			int num5 = (int)(loseHPCharactor / peroidHPCharactor);
-			loseHPCharactor -= peroidHPCharactor * (float)num5;
-			for (int j = 0; j < num5; j++)
+			int passengerBreaks = (int)(loseHPCharactor / peroidHPCharactor);
+			loseHPCharactor -= peroidHPCharactor * (float)passengerBreaks;
+			for (int j = 0; j < passengerBreaks; j++)
 			{
 				BreakPassengersByLoseHp();
 			}
@@ -254,17 +254,17 @@ public class CarBody : MonoBehaviour
 
 	private void FlyDiamond(GameObject diamond, Transform target)
 	{
-		float num = 1.75f + Random.Range(-0.25f, 0.25f);
-		float num2 = 0.75f + Random.Range(-0.1f, 0.1f);
+		float delay = 1.75f + Random.Range(-0.25f, 0.25f);
+		float scaleDuration = 0.75f + Random.Range(-0.1f, 0.1f);
 		Vector3 offset = new Vector3(0f, 1.5f, 4f);
-		DOTween.Sequence().AppendInterval(num).AppendCallback(delegate
+		DOTween.Sequence().AppendInterval(delay).AppendCallback(delegate
 		{
-			diamond.transform.DOScale(Vector3.one * 3f, num2).OnUpdate(delegate
+			diamond.transform.DOScale(Vector3.one * 3f, scaleDuration).OnUpdate(delegate
 			{
 				diamond.transform.position += (target.transform.position + offset - diamond.transform.position) * Time.deltaTime * 8f;
 			});
 		})
-			.AppendInterval(num2 / 2f)
+			.AppendInterval(scaleDuration / 2f)
 			.AppendCallback(delegate
 			{
 				SampleSound2D.PlayEffect("9038");
@@ -283,8 +283,8 @@ public class CarBody : MonoBehaviour
 		}
 		for (int i = 0; i < 3; i++)
 		{
-			Transform transform = GameManager.getInstance().PlayITOEffect("screw", base.transform, 2f);
-			transform.position = base.transform.position;
+			Transform screw = GameManager.getInstance().PlayITOEffect("screw", base.transform, 2f);
+			screw.position = base.transform.position;
 		}
 		SampleSound2D.PlayEffect("9020");
 		foreach (GameObject wheel in Wheels)
@@ -304,14 +304,14 @@ public class CarBody : MonoBehaviour
 		{
 			ExplosionDiamonds();
 		}
-		Car component = GetComponent<Car>();
-		foreach (GameObject mCharacter in component.mCharacters)
+		Car car = GetComponent<Car>();
+		foreach (GameObject character in car.mCharacters)
 		{
-			ExplosionCharacter(mCharacter);
+			ExplosionCharacter(character);
 		}
-		foreach (GameObject mPassenger in component.mPassengers)
+		foreach (GameObject passenger in car.mPassengers)
 		{
-			ExplosionCharacter(mPassenger);
+			ExplosionCharacter(passenger);
 		}
 		ExplosionMainBody();
 	}
@@ -324,14 +324,14 @@ public class CarBody : MonoBehaviour
 		RigidbodyForce(mRigidBody, force, point);
 	}
 
-	private void Explosion(GameObject obj, Vector3 force, Vector3 point)
+	private void Explosion(GameObject part, Vector3 force, Vector3 point)
 	{
-		obj.transform.parent = GameManager.getInstance().RootParent3D;
-		obj.AddComponent<BoxCollider>();
-		Rigidbody r = obj.AddComponent<Rigidbody>();
+		part.transform.parent = GameManager.getInstance().RootParent3D;
+		part.AddComponent<BoxCollider>();
+		Rigidbody r = part.AddComponent<Rigidbody>();
 		RigidbodyForce(r, force, point);
-		Transform transform = GameManager.getInstance().PlayITOEffect("baozha02", obj.transform, 2f);
-		transform.localPosition = Vector3.zero;
+		Transform effect = GameManager.getInstance().PlayITOEffect("baozha02", part.transform, 2f);
+		effect.localPosition = Vector3.zero;
 	}
 
 	private void ExplosionWheel(GameObject wheel)
@@ -344,20 +344,20 @@ public class CarBody : MonoBehaviour
 
 	private void ExplosionCharacter(GameObject character)
 	{
-		Rigidbody[] componentsInChildren = character.transform.GetComponentsInChildren<Rigidbody>();
-		foreach (Rigidbody obj in componentsInChildren)
+		Rigidbody[] rigidbodies = character.transform.GetComponentsInChildren<Rigidbody>();
+		foreach (Rigidbody body in rigidbodies)
 		{
-			obj.isKinematic = false;
-			obj.GetComponent<Collider>().enabled = true;
-			obj.interpolation = RigidbodyInterpolation.Interpolate;
+			body.isKinematic = false;
+			body.GetComponent<Collider>().enabled = true;
+			body.interpolation = RigidbodyInterpolation.Interpolate;
 		}
 		character.transform.parent = GameManager.getInstance().RootParent3D;
 		character.transform.localScale *= CharacterFlyOutScale;
-		Animator component = character.GetComponent<Animator>();
-		component.enabled = false;
-		GameObject gameObject = YHUtils.FindGameObjectByNameInAllChildren(character, "Bip001 Pelvis");
-		Rigidbody component2 = gameObject.GetComponent<Rigidbody>();
-		RigidbodyForce(component2, new Vector3(Random.Range(-5f, 5f), 25f, 30f), new Vector3(0f, 13f, -50f));
+		Animator animator = character.GetComponent<Animator>();
+		animator.enabled = false;
+		GameObject pelvis = YHUtils.FindGameObjectByNameInAllChildren(character, "Bip001 Pelvis");
+		Rigidbody pelvisBody = pelvis.GetComponent<Rigidbody>();
+		RigidbodyForce(pelvisBody, new Vector3(Random.Range(-5f, 5f), 25f, 30f), new Vector3(0f, 13f, -50f));
 	}
 
 	private void RigidbodyForce(Rigidbody r, Vector3 force, Vector3 point)
