@@ -446,7 +446,7 @@ public class Car : MonoBehaviour
                 {
                     MapElementAccelerator msl = wheelHit.collider.gameObject.GetComponent<MapElementAccelerator>();
                     SprintRatio = msl.SprintRatio;
-                    StartAccelerate((float)mcf_accelerate_duration, 1);
+                    StartAccelerate(mcf_accelerate_duration, 1);
                 }
                 // "Road"
                 else if (layer == 8)
@@ -603,7 +603,7 @@ public class Car : MonoBehaviour
                 GameManager.getInstance().GetGameScene().ExcuteUrgentTask(UrgentTaskType.accelerate);
             }
             mLastAccelerateTime = Time.time;
-            mRigidbody.velocity += mSelfTrans.forward * (float)mcf_accelerate_sprintForce * SprintRatio * factor;
+            mRigidbody.velocity += mSelfTrans.forward * mcf_accelerate_sprintForce * SprintRatio * factor;
         }
     }
 

@@ -47,7 +47,7 @@ public class CarBody : MonoBehaviour
 		mRigidBody = GetComponent<Rigidbody>();
 		HP = Hp;
 		VehicleType = vehicleType;
-		peroidHPNormal = HP / (float)BreakableStuffs.Count;
+		peroidHPNormal = HP / BreakableStuffs.Count;
 		switch (VehicleType)
 		{
 		case "2":
@@ -55,7 +55,7 @@ public class CarBody : MonoBehaviour
 			{
 				DiamondCarAward = (int)GlobalTemplate.Tem("DiamondCarAward").value;
 				DiamondBreakCount = breakCount;
-				peroidHPDiamond = HP / (float)DiamondBreakCount;
+				peroidHPDiamond = HP / DiamondBreakCount;
 				InitDiamonds();
 				BreakDiamondCountOnce = BreakableDiamonds.Count / DiamondBreakCount;
 			}
@@ -66,7 +66,7 @@ public class CarBody : MonoBehaviour
 		case "3":
 		{
 			Car car = GetComponent<Car>();
-			peroidHPCharactor = HP / (float)(car.mPassengers.Count + 1);
+			peroidHPCharactor = HP / (car.mPassengers.Count + 1);
 			break;
 		}
 		}
@@ -195,7 +195,7 @@ public class CarBody : MonoBehaviour
 		if (loseHPNormal >= peroidHPNormal)
 		{
 			int breaks = (int)(loseHPNormal / peroidHPNormal);
-			loseHPNormal -= peroidHPNormal * (float)breaks;
+			loseHPNormal -= peroidHPNormal * breaks;
 			for (int i = 0; i < breaks; i++)
 			{
 				BreakBodysByLoseHp();
@@ -211,7 +211,7 @@ public class CarBody : MonoBehaviour
 				break;
 			}
 			int diamondBreaks = (int)(loseHPDiamond / peroidHPDiamond);
-			loseHPDiamond -= peroidHPDiamond * (float)diamondBreaks;
+			loseHPDiamond -= peroidHPDiamond * diamondBreaks;
 			int awardedBreaks = ((DiamondBreakCount >= diamondBreaks) ? diamondBreaks : DiamondBreakCount);
 			DiamondBreakCount -= diamondBreaks;
 			GameManager.getInstance().GainDiamondCount += DiamondCarAward * awardedBreaks;
@@ -229,7 +229,7 @@ public class CarBody : MonoBehaviour
 				break;
 			}
 			int passengerBreaks = (int)(loseHPCharactor / peroidHPCharactor);
-			loseHPCharactor -= peroidHPCharactor * (float)passengerBreaks;
+			loseHPCharactor -= peroidHPCharactor * passengerBreaks;
 			for (int j = 0; j < passengerBreaks; j++)
 			{
 				BreakPassengersByLoseHp();
@@ -277,7 +277,7 @@ public class CarBody : MonoBehaviour
 		GetComponent<SuspensionSportcar>().enabled = false;
 		GetComponent<Car>().enabled = false;
 		GetComponent<CenterOfMassRuntimeChanger>().enabled = false;
-		if ((bool)DiamondLights)
+		if (DiamondLights)
 		{
 			DiamondLights.SetActive(false);
 		}
@@ -372,7 +372,7 @@ public class CarBody : MonoBehaviour
 
 	public void FlyOut<T>(GameObject go, Vector3 velocity) where T : Collider
 	{
-		if ((bool)go)
+		if (go)
 		{
 			go.transform.parent = null;
 			go.AddComponent<T>();

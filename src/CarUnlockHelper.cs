@@ -5,10 +5,10 @@ public class CarUnlockHelper : Helpers
     public static CarTemplate GetCanOpenCar()
     {
         CarTemplate tm = null;
-        int carNum = (int)GlobalTemplate.Tem(new object[]{"CarCount"}).value;
+        int carNum = (int)GlobalTemplate.Tem("CarCount").value;
         for(int i=0;i<carNum;i++)
         {
-            tm = CarTemplate.Tem(new object[]{string.Format("H{0:D4}", i + 1)});
+            tm = CarTemplate.Tem(string.Format("H{0:D4}", i + 1));
             if(!GetIsOpen(tm))
             {
                 break;
