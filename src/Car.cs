@@ -427,7 +427,7 @@ public class Car : MonoBehaviour
             {
                 int layer = wheelHit.collider.gameObject.layer;
                 // "MapElementSlowZone"
-                if (layer == 19)
+                if (layer == GameWorldUtils.Layer_SlowZone)
                 {
                     MapElementSlowZone msl = wheelHit.collider.gameObject.GetComponent<MapElementSlowZone>();
                     cdf = msl.drag;
@@ -442,14 +442,14 @@ public class Car : MonoBehaviour
                     }
                 }
                 // "MapElementAccelerator"
-                else if (layer == 18)
+                else if (layer == GameWorldUtils.Layer_AccelerationRibbon)
                 {
                     MapElementAccelerator msl = wheelHit.collider.gameObject.GetComponent<MapElementAccelerator>();
                     SprintRatio = msl.SprintRatio;
                     StartAccelerate(mcf_accelerate_duration, 1);
                 }
                 // "Road"
-                else if (layer == 8)
+                else if (layer == GameWorldUtils.Layer_Road)
                 {
                     StopTireEffect();
 

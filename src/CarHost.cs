@@ -119,7 +119,7 @@ public class CarHost : Car
         if (die)
             return;
 
-        if (collision.gameObject.layer == 20)
+        if (collision.gameObject.layer == GameWorldUtils.Layer_Obstacle)
         {
             GameManager.getInstance().GetGameScene().ExcuteUrgentTask(UrgentTaskType.hitObstacle);
             return;
