@@ -88,21 +88,21 @@ public class CarHost : Car
         float playTime = 0.05f;
         float offsetY = 0.0075f;
 
-        TweenSettingsExtensions.AppendInterval(TweenSettingsExtensions.AppendCallback(TweenSettingsExtensions.AppendInterval(TweenSettingsExtensions.AppendCallback(TweenSettingsExtensions.SetLoops(TweenSettingsExtensions.SetId(DOTween.Sequence(), "CarTrunkIdle"), -1, LoopType.Yoyo), delegate()
+        DOTween.Sequence().SetId("CarTrunkIdle").SetLoops(-1, LoopType.Yoyo).AppendCallback(delegate()
         {
             for (int i = 0; i < this.CarTrunks.Count; i++)
             {
-                TweenSettingsExtensions.SetEase(ShortcutExtensions.DOLocalMoveY(this.CarTrunks[i], this.CarTrunksSavePosition[i].y + offsetY, playTime), Ease.Linear);
+                this.CarTrunks[i].DOLocalMoveY(this.CarTrunksSavePosition[i].y + offsetY, playTime).SetEase(Ease.Linear);
             }
         })
-        , playTime), delegate()
+        .AppendInterval(playTime).AppendCallback(delegate()
         {
             for (int i = 0; i < this.CarTrunks.Count; i++)
             {
-                TweenSettingsExtensions.SetEase(ShortcutExtensions.DOLocalMoveY(this.CarTrunks[i], this.CarTrunksSavePosition[i].y, playTime), Ease.Linear);
+                this.CarTrunks[i].DOLocalMoveY(this.CarTrunksSavePosition[i].y, playTime).SetEase(Ease.Linear);
             }
         })
-        , playTime);
+        .AppendInterval(playTime);
     }
 
     public override void StopIdleAction()
