@@ -41,9 +41,9 @@ public class MapElementDeer : MapElement
         collider.size = size;
         mRefz = transform.localPosition.z + 150f;
 
-        var endpos = Deer.localPosition;
-        endpos.x = BeginX;
-        Deer.localPosition = endpos;
+        var deerPos = Deer.localPosition;
+        deerPos.x = BeginX;
+        Deer.localPosition = deerPos;
     }
 
     public override void Enter()

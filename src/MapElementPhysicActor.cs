@@ -135,10 +135,10 @@ public class MapElementPhysicActor : MapElement
         {
             anim.enabled = false;
         }
-        GameObject go = YHUtils.Instantiate("Effect/ITO/BaozhaPlane", transform.parent.parent);
-        go.transform.position = mTrans.position;
+        GameObject explosion = YHUtils.Instantiate("Effect/ITO/BaozhaPlane", transform.parent.parent);
+        explosion.transform.position = mTrans.position;
 
-        GameObject.Destroy(go, 2.0f);
+        GameObject.Destroy(explosion, 2.0f);
         Vector3 point = GameManager.getInstance().RootParent3D.localToWorldMatrix.MultiplyPoint(new Vector3(0, 13, -50));
         var rigidbodies = mTrans.GetComponentsInChildren<Rigidbody>();
         var colliders = mTrans.GetComponentsInChildren<Collider>();

@@ -50,15 +50,15 @@ public class MapElementRailway : MapElement
         collider.size = size;
         mRefz = transform.localPosition.z + 150f;
 
-        var endpos = Train.localPosition;
-        endpos.x = TrainBeginX;
-        Train.localPosition = endpos;
+        var trainPos = Train.localPosition;
+        trainPos.x = TrainBeginX;
+        Train.localPosition = trainPos;
 
         mRebornPos.localPosition = new Vector3((float)(double)jsonData["rbx"], (float)(double)jsonData["rby"], (float)(double)jsonData["rbz"]);
-        BoxCollider daoju = Train.GetComponent<BoxCollider>();
-        if (daoju)
+        BoxCollider trainCollider = Train.GetComponent<BoxCollider>();
+        if (trainCollider)
         {
-            daoju.isTrigger = true;
+            trainCollider.isTrigger = true;
             Train.gameObject.layer = LayerMask.NameToLayer("Obstacle");
             Rigidbody rigid = Train.gameObject.AddComponent<Rigidbody>();
             rigid.isKinematic = true;

@@ -35,16 +35,16 @@ public class MapElementTrap : MapElement
         if(car && EffectTimes > 0)
         {
             EffectTimes-- ;
-            var s2c = car.IsHost ? (AP >= 99999f ? "@FightTips02" : string.Empty) : (AP >= 100f ? "@FightTips01" : string.Empty);
-            car.BeAttacked(AP, null, DiePos, s2c, true);
+            var tip = car.IsHost ? (AP >= 99999f ? "@FightTips02" : string.Empty) : (AP >= 100f ? "@FightTips01" : string.Empty);
+            car.BeAttacked(AP, null, DiePos, tip, true);
 
-            var r2 = car.GetComponent<Rigidbody>();
-            var r1 = GetComponent<Rigidbody>();
-            r1.drag = .3f;
-            r1.mass = 200f;
-            r1.interpolation  = RigidbodyInterpolation.Interpolate;
-            r1.velocity = r2.velocity;
-            r1.AddForceAtPosition(new Vector3(0f, 9f, 3f), GameManager.getInstance().RootParent3D.localToWorldMatrix.MultiplyPoint(new Vector3(0f, 0.3f, -1.5f)), ForceMode.VelocityChange);
+            var carRigidbody = car.GetComponent<Rigidbody>();
+            var trapRigidbody = GetComponent<Rigidbody>();
+            trapRigidbody.drag = .3f;
+            trapRigidbody.mass = 200f;
+            trapRigidbody.interpolation  = RigidbodyInterpolation.Interpolate;
+            trapRigidbody.velocity = carRigidbody.velocity;
+            trapRigidbody.AddForceAtPosition(new Vector3(0f, 9f, 3f), GameManager.getInstance().RootParent3D.localToWorldMatrix.MultiplyPoint(new Vector3(0f, 0.3f, -1.5f)), ForceMode.VelocityChange);
         }
     }
 
@@ -54,8 +54,8 @@ public class MapElementTrap : MapElement
         if(car && EffectTimes > 0)
         {
             EffectTimes-- ;
-            var s2c = car.IsHost ? (AP >= 99999f ? "@FightTips02" : string.Empty) : (AP >= 100f ? "@FightTips01" : string.Empty);
-            car.BeAttacked(AP, null, DiePos, s2c, true);
+            var tip = car.IsHost ? (AP >= 99999f ? "@FightTips02" : string.Empty) : (AP >= 100f ? "@FightTips01" : string.Empty);
+            car.BeAttacked(AP, null, DiePos, tip, true);
         }
     }
 }
