@@ -135,9 +135,9 @@ public class GameWorldMap : MonoBehaviour
             // 视野范围内开始更新通行地图
             while (mCycleMapFillLength < hostPosz + cycleMapViewDistance)
             {
-                MapSegmentObject f = mMapSegmentBuffer[mMapSegmentBufferIndex % mMapSegmentBuffer.Length];
-                f.segmentObject.transform.localPosition = new Vector3(0, 0, mCycleMapFillLength);
-                mCycleMapFillLength += f.length;
+                MapSegmentObject segment = mMapSegmentBuffer[mMapSegmentBufferIndex % mMapSegmentBuffer.Length];
+                segment.segmentObject.transform.localPosition = new Vector3(0, 0, mCycleMapFillLength);
+                mCycleMapFillLength += segment.length;
                 mMapSegmentBufferIndex += 1;
             }
         }
@@ -422,22 +422,22 @@ public class GameWorldMap : MonoBehaviour
 
     public List<Car> GetOneAreaCar(Vector3 pos, float radius)
     {
-        List<Car> temp = new List<Car>();
+        List<Car> carsInArea = new List<Car>();
 
-        float useRadius = 0;
+        float sqrDistance = 0;
         foreach (Car c in mCars)
         {
             if (c != mHost && !c.die)
             {
-                useRadius = Vector3.SqrMagnitude(c.transform.position - pos);
-                if (useRadius <= radius)
+                sqrDistance = Vector3.SqrMagnitude(c.transform.position - pos);
+                if (sqrDistance <= radius)
                 {
-                    temp.Add(c);
+                    carsInArea.Add(c);
                 }
             }
         }
 
-        return temp;
+        return carsInArea;
     }
 
     /// <summary>
@@ -450,8 +450,8 @@ public class GameWorldMap : MonoBehaviour
 
     public Car GetHostTarget(Vector3 pos, float radius)
     {
-        var useRadius = Vector3.SqrMagnitude(pos - mHost.transform.position);
-        if (useRadius <= radius && !mHost.die)
+        var sqrDistance = Vector3.SqrMagnitude(pos - mHost.transform.position);
+        if (sqrDistance <= radius && !mHost.die)
         {
             return mHost;
         }
@@ -464,14 +464,14 @@ public class GameWorldMap : MonoBehaviour
         bool isNoHint = true;
         bool hintOne = false;
 
-        float useRadius = 0;
+        float sqrDistance = 0;
         NearestCar = null;
         foreach (Car c in mCars)
         {
             if (c != mHost && !c.die)
             {
-                useRadius = Vector3.SqrMagnitude(c.transform.position - pos);
-                if (useRadius <= radius)
+                sqrDistance = Vector3.SqrMagnitude(c.transform.position - pos);
+                if (sqrDistance <= radius)
                 {
                     if (c.transform.position.z >= pos.z && show && !hintOne)
                     {
@@ -581,11 +581,11 @@ public class GameWorldMap : MonoBehaviour
         defaultTireEffectName = t.TireEffectName;
         defaultTireTraceName = t.TraceEffectName;
 
-        var glo_templ1 = GlobalTemplate.Tem("TrapP1");
-        var glo_templ2 = GlobalTemplate.Tem("TrapP2");
-        var huanXingP1 = glo_templ1.value;
-        var huanXingP2 = glo_templ2.value;
-        TrapAPRatio = huanXingP1 + (GameManager.getInstance().CurrentLevel / 10) * huanXingP2;
+        var trapP1Template = GlobalTemplate.Tem("TrapP1");
+        var trapP2Template = GlobalTemplate.Tem("TrapP2");
+        var trapP1 = trapP1Template.value;
+        var trapP2 = trapP2Template.value;
+        TrapAPRatio = trapP1 + (GameManager.getInstance().CurrentLevel / 10) * trapP2;
 
         Serialize(LitJson.JsonMapper.ToObject(Resources.Load<TextAsset>(t.JsonName).text), needShadowMap);
     }
@@ -620,13 +620,13 @@ public class GameWorldMap : MonoBehaviour
 
         for (int i = 0; i < mMapElementLength; i++)
         {
-            JsonData meTMP = me[i];
+            JsonData elementData = me[i];
 
-            GameObject go = YHUtils.Instantiate(meTMP["path"].ToString(), mapElementsNode);
+            GameObject go = YHUtils.Instantiate(elementData["path"].ToString(), mapElementsNode);
 
             var mapEle = go.GetComponent<MapElement>();
 
-            mapEle.Serialize(meTMP);
+            mapEle.Serialize(elementData);
             mMapElements[i] = mapEle;
             if (mapEle.type == MapElementType.Terminal)
             {
