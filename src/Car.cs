@@ -133,8 +133,8 @@ public class Car : MonoBehaviour
         };
         foreach (string str in WheelColliders_RL)
         {
-            GameObject oj = YHUtils.FindGameObjectByName(WheelColliders, str);
-            UnityEngine.WheelCollider collider = oj.GetComponent<UnityEngine.WheelCollider>();
+            GameObject wheel = YHUtils.FindGameObjectByName(WheelColliders, str);
+            UnityEngine.WheelCollider collider = wheel.GetComponent<UnityEngine.WheelCollider>();
             MotorWheels.Add(collider);
         }
 
@@ -144,8 +144,8 @@ public class Car : MonoBehaviour
         };
         foreach (string str in WheelColliders_FL)
         {
-            GameObject oj = YHUtils.FindGameObjectByName(WheelColliders, str);
-            UnityEngine.WheelCollider collider = oj.GetComponent<UnityEngine.WheelCollider>();
+            GameObject wheel = YHUtils.FindGameObjectByName(WheelColliders, str);
+            UnityEngine.WheelCollider collider = wheel.GetComponent<UnityEngine.WheelCollider>();
             BreakWheels.Add(collider);
         }
         mTireTraces = new LineRenderer[MotorWheels.Count];
@@ -422,19 +422,19 @@ public class Car : MonoBehaviour
 
         if (enableEffectZone)
         {
-            float cdf = 0.2f;
+            float drag = 0.2f;
             if (isGetGroundHit)
             {
                 int layer = wheelHit.collider.gameObject.layer;
                 // "MapElementSlowZone"
                 if (layer == GameWorldUtils.Layer_SlowZone)
                 {
-                    MapElementSlowZone msl = wheelHit.collider.gameObject.GetComponent<MapElementSlowZone>();
-                    cdf = msl.drag;
+                    MapElementSlowZone slowZone = wheelHit.collider.gameObject.GetComponent<MapElementSlowZone>();
+                    drag = slowZone.drag;
                     StopRoadEffects();
-                    if (msl)
+                    if (slowZone)
                     {
-                        PlayTireEffect(msl.ITOEffectName, msl.SlowSoundKey);
+                        PlayTireEffect(slowZone.ITOEffectName, slowZone.SlowSoundKey);
                     }
                     else
                     {
@@ -444,8 +444,8 @@ public class Car : MonoBehaviour
                 // "MapElementAccelerator"
                 else if (layer == GameWorldUtils.Layer_AccelerationRibbon)
                 {
-                    MapElementAccelerator msl = wheelHit.collider.gameObject.GetComponent<MapElementAccelerator>();
-                    SprintRatio = msl.SprintRatio;
+                    MapElementAccelerator accelerator = wheelHit.collider.gameObject.GetComponent<MapElementAccelerator>();
+                    SprintRatio = accelerator.SprintRatio;
                     StartAccelerate(mcf_accelerate_duration, 1);
                 }
                 // "Road"
@@ -472,7 +472,7 @@ public class Car : MonoBehaviour
                 StopTireEffect();
             }
 
-            mRigidbody.drag = cdf;
+            mRigidbody.drag = drag;
 
             foreach (UnityEngine.WheelCollider w in MotorWheels)
             {
@@ -649,18 +649,18 @@ public class Car : MonoBehaviour
             HP -= ap;
 
             // show effect.
-            string oT = string.Empty;
+            string shownText = string.Empty;
             float stayTime = 0.3f;
             if (deductText != string.Empty)
             {
                 stayTime = 0.8f;
-                oT = StringTemplate.Tem(deductText).text;
+                shownText = StringTemplate.Tem(deductText).text;
             }
             else
             {
-                oT = string.Format("-{0:F0}", ap);
+                shownText = string.Format("-{0:F0}", ap);
             }
-            GameManager.getInstance().GetGameScene().ShowDeduct(IsHost, transform.position + new Vector3(0, 0.5f, 0), oT, stayTime, false);
+            GameManager.getInstance().GetGameScene().ShowDeduct(IsHost, transform.position + new Vector3(0, 0.5f, 0), shownText, stayTime, false);
 
             // update body status
             if (explosion)
