@@ -294,35 +294,35 @@ public class CarAI : Car
             var hostPos = host.transform.position;
             var selfPos = mSelfTrans.position;
 
-            var da = selfPos.z - hostPos.z;
+            var distanceAhead = selfPos.z - hostPos.z;
 
             mcf_max_motorTorque = mcf_max_motorTorque_save;
 
-            if (da > mWaitingDistance)
+            if (distanceAhead > mWaitingDistance)
             {
                 mcf_max_rpm = host.mcf_idle_drive_rpm;
                 StopSprintForce();
             }
             else
             {
-                if (da > mWaitDistance)
+                if (distanceAhead > mWaitDistance)
                 {
                     mcf_max_rpm = host.mcf_max_rpm * Mathf.Lerp(1, mWaitScale, 0.5f);
                 }
-                else if (da > mIdlingDistance)
+                else if (distanceAhead > mIdlingDistance)
                 {
                     mcf_max_rpm = host.mcf_max_rpm * Mathf.Lerp(1, mIdlingScale, 0.5f);
                 }
-                else if (da < -50)
+                else if (distanceAhead < -50)
                 {
                     GameManager.getInstance().GetGameWorld().ResetAIPos(this);
 
                 }
-                else if (da < mPursuitDistance)
+                else if (distanceAhead < mPursuitDistance)
                 {
                     mcf_max_rpm = host.mcf_max_rpm * Mathf.Lerp(1, mPursuitScale, 0.5f);
                 }
-                else if (da < mSprintDistance)
+                else if (distanceAhead < mSprintDistance)
                 {
                     mcf_max_rpm = host.mcf_max_rpm * Mathf.Lerp(1, mSprintScale, 0.5f);
                 }
@@ -641,7 +641,7 @@ public class CarAI : Car
 
     private void AddWeaponLeft(string str)
     {
-        var temp = str.Split(',');
+        var weaponParts = str.Split(',');
 
         var weaponHelper = WeaponZoneLeft.GetComponent<WeaponHelper>();
         if (weaponHelper)
@@ -649,11 +649,11 @@ public class CarAI : Car
             Destroy(weaponHelper.WeaponObj);
             Destroy(weaponHelper);
         }
-        var carStuffTemp = CarStuffTemplate.Tem(temp[0]);
+        var carStuffTemp = CarStuffTemplate.Tem(weaponParts[0]);
         if (carStuffTemp != null)
         {
             weaponHelper = WeaponHelperUtils.Create(carStuffTemp.Weapon.Type, WeaponZoneLeft, carStuffTemp, mBody, aiTemplate.car.Power, false);
-            var aprt = float.Parse(temp[1], CultureInfo.InvariantCulture) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
+            var aprt = float.Parse(weaponParts[1], CultureInfo.InvariantCulture) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
             weaponHelper.InitAPByBase(aprt);
             // 是否有动画 添加移除
             if (carStuffTemp.Weapon.Characters != null)
@@ -667,7 +667,7 @@ public class CarAI : Car
 
     private void AddWeaponRight(string str)
     {
-        var temp = str.Split(',');
+        var weaponParts = str.Split(',');
 
         var weaponHelper = WeaponZoneRight.GetComponent<WeaponHelper>();
         if (weaponHelper)
@@ -675,11 +675,11 @@ public class CarAI : Car
             Destroy(weaponHelper.WeaponObj);
             Destroy(weaponHelper);
         }
-        var carStuffTemp = CarStuffTemplate.Tem(temp[0]);
+        var carStuffTemp = CarStuffTemplate.Tem(weaponParts[0]);
         if (carStuffTemp != null)
         {
             weaponHelper = WeaponHelperUtils.Create(carStuffTemp.Weapon.Type, WeaponZoneRight, carStuffTemp, mBody, aiTemplate.car.Power, false);
-            var aprt = float.Parse(temp[1], CultureInfo.InvariantCulture) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
+            var aprt = float.Parse(weaponParts[1], CultureInfo.InvariantCulture) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
             weaponHelper.InitAPByBase(aprt);
             // 是否有动画 添加移除
             if (carStuffTemp.Weapon.Characters != null)
@@ -693,7 +693,7 @@ public class CarAI : Car
 
     private void AddWeaponTop(string str)
     {
-        var temp = str.Split(',');
+        var weaponParts = str.Split(',');
 
         var weaponHelper = WeaponZoneTop.GetComponent<WeaponHelper>();
         if (weaponHelper)
@@ -701,11 +701,11 @@ public class CarAI : Car
             Destroy(weaponHelper.WeaponObj);
             Destroy(weaponHelper);
         }
-        var carStuffTemp = CarStuffTemplate.Tem(temp[0]);
+        var carStuffTemp = CarStuffTemplate.Tem(weaponParts[0]);
         if (carStuffTemp != null)
         {
             weaponHelper = WeaponHelperUtils.Create(carStuffTemp.Weapon.Type, WeaponZoneTop, carStuffTemp, mBody, aiTemplate.car.Power, false);
-            var aprt = float.Parse(temp[1], CultureInfo.InvariantCulture) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
+            var aprt = float.Parse(weaponParts[1], CultureInfo.InvariantCulture) * GetAPRatio(); // NPC攻击力参数 * * 角色的攻击力百分比（函数返回结果 代表全部角色百分比）
             weaponHelper.InitAPByBase(aprt);
             // 是否有动画 添加移除
             if (carStuffTemp.Weapon.Characters != null)
