@@ -253,16 +253,16 @@ public class Car : MonoBehaviour
         }
 
         GameObject CharacterTrans = YHUtils.FindGameObjectByName(CarTrunk, "Character");
-        GameObject o = YHUtils.Instantiate(ct.PrefabsName, CharacterTrans.transform);
+        GameObject character = YHUtils.Instantiate(ct.PrefabsName, CharacterTrans.transform);
 
-        string[] ta = ct.Trans.Split('_');
-        o.transform.localPosition = ZJHelper.GetVector3(ta[0]);
-        o.transform.localRotation = Quaternion.Euler(ZJHelper.GetVector3(ta[1]));
-        o.transform.localScale = ZJHelper.GetVector3(ta[2]);
+        string[] transParts = ct.Trans.Split('_');
+        character.transform.localPosition = ZJHelper.GetVector3(transParts[0]);
+        character.transform.localRotation = Quaternion.Euler(ZJHelper.GetVector3(transParts[1]));
+        character.transform.localScale = ZJHelper.GetVector3(transParts[2]);
 
-        Animator anim = o.GetComponent<Animator>();
+        Animator anim = character.GetComponent<Animator>();
         anim.SetLayerWeight(anim.GetLayerIndex(ct.AniLayerName), 1);
-        list.Add(o);
+        list.Add(character);
     }
 
     public virtual void ToDynamic()

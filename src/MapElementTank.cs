@@ -32,10 +32,10 @@ public class MapElementTank : MapElement
         
         // 障碍物
         var bc          = GetComponent<BoxCollider>();
-        var c           = new Vector3((float)(double)jsonData["bcx"], (float)(double)jsonData["bcy"], (float)(double)jsonData["bcz"]);
-        bc.center       = c;
-        var s           = new Vector3((float)(double)jsonData["bsx"], (float)(double)jsonData["bsy"], (float)(double)jsonData["bsz"]);
-        bc.size         = s;
+        var center      = new Vector3((float)(double)jsonData["bcx"], (float)(double)jsonData["bcy"], (float)(double)jsonData["bcz"]);
+        bc.center       = center;
+        var size        = new Vector3((float)(double)jsonData["bsx"], (float)(double)jsonData["bsy"], (float)(double)jsonData["bsz"]);
+        bc.size         = size;
 
         mRefz           = transform.localPosition.z + 150;
 
@@ -43,10 +43,10 @@ public class MapElementTank : MapElement
         localPosition.x = BeginX;
         Tank.localPosition = localPosition;
         mRebornPos.localPosition = new Vector3((float)(double)jsonData["rbx"], (float)(double)jsonData["rby"], (float)(double)jsonData["rbz"]);
-        var col = Tank.GetComponent<BoxCollider>();
-        if (col)
+        var tankCollider = Tank.GetComponent<BoxCollider>();
+        if (tankCollider)
         {
-            col.isTrigger = true;
+            tankCollider.isTrigger = true;
             Tank.gameObject.layer = LayerMask.NameToLayer("Obstacle");
             var r = Tank.gameObject.AddComponent<Rigidbody>();
             r.isKinematic = true;
@@ -56,13 +56,13 @@ public class MapElementTank : MapElement
             trap.EffectTimes = 99999;
             trap.DiePos = mRebornPos.position;
         }
-        foreach(var o in Obstacles)
+        foreach(var obstacle in Obstacles)
         {
-            o.isTrigger = true;
-            o.gameObject.layer = LayerMask.NameToLayer("Obstacle");
-            var r = o.gameObject.AddComponent<Rigidbody>();
+            obstacle.isTrigger = true;
+            obstacle.gameObject.layer = LayerMask.NameToLayer("Obstacle");
+            var r = obstacle.gameObject.AddComponent<Rigidbody>();
             r.isKinematic = true;
-            var trap = o.gameObject.AddComponent<MapElementTrap>();
+            var trap = obstacle.gameObject.AddComponent<MapElementTrap>();
             trap.AP = 999999;
             trap.NotToJson = true;
             trap.EffectTimes = 99999;
