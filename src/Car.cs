@@ -379,7 +379,7 @@ public class Car : MonoBehaviour
 
         DoRotation();
 
-        UnityEngine.WheelFrictionCurve oriCCF = BreakWheels[0].forwardFriction;
+        UnityEngine.WheelFrictionCurve frontForwardFriction = BreakWheels[0].forwardFriction;
         UnityEngine.WheelHit wheelHit = new UnityEngine.WheelHit();
         bool isGetGroundHit = false;
 
@@ -476,7 +476,7 @@ public class Car : MonoBehaviour
 
             foreach (UnityEngine.WheelCollider w in MotorWheels)
             {
-                w.forwardFriction = oriCCF;
+                w.forwardFriction = frontForwardFriction;
             }
         }
 

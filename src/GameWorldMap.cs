@@ -279,12 +279,12 @@ public class GameWorldMap : MonoBehaviour
         float aiMinX = (width - aiGenerateWidth) * 0.5f;
         float aiOffsetZ = aiGenerateOffsetZ;
 
-        List<int> counts = new List<int>(aiGenerateWidthSegments);
+        List<int> laneOrder = new List<int>(aiGenerateWidthSegments);
         int index = 0;
         for (int i = 0; i < aiGenerateWidthSegments; i++)
         {
             index = UnityEngine.Random.Range(0, i + 1);
-            counts.Insert(index, i);
+            laneOrder.Insert(index, i);
         }
 
         int waveIndex = CurrentAIWave - 1;
@@ -305,7 +305,7 @@ public class GameWorldMap : MonoBehaviour
 
             aiOffsetZ = hostPosZ + (CurrentAIWave == 1 ? aiGenerateGridHeight * 0.67f : (needAccelerate ? -aiGenerateGridHeight * 0.5f : aiGenerateGridHeight * (4 + i)));
 
-            Vector3 pos = new Vector3(GetAIPosX(aiMinX + counts[i % counts.Count] * width), 120f, aiOffsetZ);
+            Vector3 pos = new Vector3(GetAIPosX(aiMinX + laneOrder[i % laneOrder.Count] * width), 120f, aiOffsetZ);
 
             ai = aiList[i];
             AddAIOnRoad(ai, pos, needAccelerate);
