@@ -133,8 +133,8 @@ public class Car : MonoBehaviour
         };
         foreach (string str in WheelColliders_RL)
         {
-            GameObject oj = YHUtils.FindGameObjectByName(WheelColliders, str);
-            UnityEngine.WheelCollider collider = oj.GetComponent<UnityEngine.WheelCollider>();
+            GameObject wheel = YHUtils.FindGameObjectByName(WheelColliders, str);
+            UnityEngine.WheelCollider collider = wheel.GetComponent<UnityEngine.WheelCollider>();
             MotorWheels.Add(collider);
         }
 
@@ -144,8 +144,8 @@ public class Car : MonoBehaviour
         };
         foreach (string str in WheelColliders_FL)
         {
-            GameObject oj = YHUtils.FindGameObjectByName(WheelColliders, str);
-            UnityEngine.WheelCollider collider = oj.GetComponent<UnityEngine.WheelCollider>();
+            GameObject wheel = YHUtils.FindGameObjectByName(WheelColliders, str);
+            UnityEngine.WheelCollider collider = wheel.GetComponent<UnityEngine.WheelCollider>();
             BreakWheels.Add(collider);
         }
         mTireTraces = new LineRenderer[MotorWheels.Count];
@@ -253,16 +253,16 @@ public class Car : MonoBehaviour
         }
 
         GameObject CharacterTrans = YHUtils.FindGameObjectByName(CarTrunk, "Character");
-        GameObject o = YHUtils.Instantiate(ct.PrefabsName, CharacterTrans.transform);
+        GameObject character = YHUtils.Instantiate(ct.PrefabsName, CharacterTrans.transform);
 
-        string[] ta = ct.Trans.Split('_');
-        o.transform.localPosition = ZJHelper.GetVector3(ta[0]);
-        o.transform.localRotation = Quaternion.Euler(ZJHelper.GetVector3(ta[1]));
-        o.transform.localScale = ZJHelper.GetVector3(ta[2]);
+        string[] transParts = ct.Trans.Split('_');
+        character.transform.localPosition = ZJHelper.GetVector3(transParts[0]);
+        character.transform.localRotation = Quaternion.Euler(ZJHelper.GetVector3(transParts[1]));
+        character.transform.localScale = ZJHelper.GetVector3(transParts[2]);
 
-        Animator anim = o.GetComponent<Animator>();
+        Animator anim = character.GetComponent<Animator>();
         anim.SetLayerWeight(anim.GetLayerIndex(ct.AniLayerName), 1);
-        list.Add(o);
+        list.Add(character);
     }
 
     public virtual void ToDynamic()
@@ -379,7 +379,7 @@ public class Car : MonoBehaviour
 
         DoRotation();
 
-        UnityEngine.WheelFrictionCurve oriCCF = BreakWheels[0].forwardFriction;
+        UnityEngine.WheelFrictionCurve frontForwardFriction = BreakWheels[0].forwardFriction;
         UnityEngine.WheelHit wheelHit = new UnityEngine.WheelHit();
         bool isGetGroundHit = false;
 
@@ -422,19 +422,19 @@ public class Car : MonoBehaviour
 
         if (enableEffectZone)
         {
-            float cdf = 0.2f;
+            float drag = 0.2f;
             if (isGetGroundHit)
             {
                 int layer = wheelHit.collider.gameObject.layer;
                 // "MapElementSlowZone"
-                if (layer == 19)
+                if (layer == GameWorldUtils.Layer_SlowZone)
                 {
-                    MapElementSlowZone msl = wheelHit.collider.gameObject.GetComponent<MapElementSlowZone>();
-                    cdf = msl.drag;
+                    MapElementSlowZone slowZone = wheelHit.collider.gameObject.GetComponent<MapElementSlowZone>();
+                    drag = slowZone.drag;
                     StopRoadEffects();
-                    if (msl)
+                    if (slowZone)
                     {
-                        PlayTireEffect(msl.ITOEffectName, msl.SlowSoundKey);
+                        PlayTireEffect(slowZone.ITOEffectName, slowZone.SlowSoundKey);
                     }
                     else
                     {
@@ -442,14 +442,14 @@ public class Car : MonoBehaviour
                     }
                 }
                 // "MapElementAccelerator"
-                else if (layer == 18)
+                else if (layer == GameWorldUtils.Layer_AccelerationRibbon)
                 {
-                    MapElementAccelerator msl = wheelHit.collider.gameObject.GetComponent<MapElementAccelerator>();
-                    SprintRatio = msl.SprintRatio;
-                    StartAccelerate((float)mcf_accelerate_duration, 1);
+                    MapElementAccelerator accelerator = wheelHit.collider.gameObject.GetComponent<MapElementAccelerator>();
+                    SprintRatio = accelerator.SprintRatio;
+                    StartAccelerate(mcf_accelerate_duration, 1);
                 }
                 // "Road"
-                else if (layer == 8)
+                else if (layer == GameWorldUtils.Layer_Road)
                 {
                     StopTireEffect();
 
@@ -472,11 +472,11 @@ public class Car : MonoBehaviour
                 StopTireEffect();
             }
 
-            mRigidbody.drag = cdf;
+            mRigidbody.drag = drag;
 
             foreach (UnityEngine.WheelCollider w in MotorWheels)
             {
-                w.forwardFriction = oriCCF;
+                w.forwardFriction = frontForwardFriction;
             }
         }
 
@@ -603,7 +603,7 @@ public class Car : MonoBehaviour
                 GameManager.getInstance().GetGameScene().ExcuteUrgentTask(UrgentTaskType.accelerate);
             }
             mLastAccelerateTime = Time.time;
-            mRigidbody.velocity += mSelfTrans.forward * (float)mcf_accelerate_sprintForce * SprintRatio * factor;
+            mRigidbody.velocity += mSelfTrans.forward * mcf_accelerate_sprintForce * SprintRatio * factor;
         }
     }
 
@@ -649,18 +649,18 @@ public class Car : MonoBehaviour
             HP -= ap;
 
             // show effect.
-            string oT = string.Empty;
+            string shownText = string.Empty;
             float stayTime = 0.3f;
             if (deductText != string.Empty)
             {
                 stayTime = 0.8f;
-                oT = StringTemplate.Tem(deductText).text;
+                shownText = StringTemplate.Tem(deductText).text;
             }
             else
             {
-                oT = string.Format("-{0:F0}", ap);
+                shownText = string.Format("-{0:F0}", ap);
             }
-            GameManager.getInstance().GetGameScene().ShowDeduct(IsHost, transform.position + new Vector3(0, 0.5f, 0), oT, stayTime, false);
+            GameManager.getInstance().GetGameScene().ShowDeduct(IsHost, transform.position + new Vector3(0, 0.5f, 0), shownText, stayTime, false);
 
             // update body status
             if (explosion)
