@@ -75,9 +75,9 @@ public class MapElementPhysicActor : MapElement
         data["py"] = transform.localPosition.y;
         data["pz"] = transform.localPosition.z;
 
-        data["rx"] = (double)transform.localEulerAngles.x;
-        data["ry"] = (double)transform.localEulerAngles.y;
-        data["rz"] = (double)transform.localEulerAngles.z;
+        data["rx"] = transform.localEulerAngles.x;
+        data["ry"] = transform.localEulerAngles.y;
+        data["rz"] = transform.localEulerAngles.z;
 
         data["sx"] = transform.localScale.x;
         data["sy"] = transform.localScale.y;
@@ -91,21 +91,21 @@ public class MapElementPhysicActor : MapElement
         data["TEpy"] = EndPos.y;
         data["TEpz"] = EndPos.z;
 
-        data["Trx"] = (double)mTrans.localEulerAngles.x;
-        data["Try"] = (double)mTrans.localEulerAngles.y;
-        data["Trz"] = (double)mTrans.localEulerAngles.z;
+        data["Trx"] = mTrans.localEulerAngles.x;
+        data["Try"] = mTrans.localEulerAngles.y;
+        data["Trz"] = mTrans.localEulerAngles.z;
 
-        data["Tsx"] = (double)mTrans.localScale.x;
-        data["Tsy"] = (double)mTrans.localScale.y;
-        data["Tsz"] = (double)mTrans.localScale.z;
+        data["Tsx"] = mTrans.localScale.x;
+        data["Tsy"] = mTrans.localScale.y;
+        data["Tsz"] = mTrans.localScale.z;
 
         BoxCollider collider = GetComponent<BoxCollider>();
-        data["bcx"] = (double)collider.center.x;
-        data["bcy"] = (double)collider.center.y;
-        data["bcz"] = (double)collider.center.z;
-        data["bsx"] = (double)collider.size.x;
-        data["bsy"] = (double)collider.size.y;
-        data["bsz"] = (double)collider.size.z;
+        data["bcx"] = collider.center.x;
+        data["bcy"] = collider.center.y;
+        data["bcz"] = collider.center.z;
+        data["bsx"] = collider.size.x;
+        data["bsy"] = collider.size.y;
+        data["bsz"] = collider.size.z;
         return data;
     }
 
